@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ArrowBottomClick : MonoBehaviour
+{
+	public int nType;
+
+	void OnClick ()
+	{
+	}
+
+}

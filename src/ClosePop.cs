@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ClosePop : MonoBehaviour {
+
+    public GameObject close;
+
+    void OnClick() {
+
+        close.SetActive(false);
+    }
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// 거래 확인
+/// </summary>
+public class ContentTradeClick : MonoBehaviour {
+
+    /// <summary>
+    /// 거래 확인
+    /// </summary>
+    void OnClick() {
+
+        NewsItem newsItem = NewsItem.Instance;
+        AppDelegate app = AppDelegate.Instance;
+
+        app.defaultJsonHeader(13);
+        app.addJson("newsidx", newsItem.info_select._idx);
+        app.send(Protocol.NEWS_TRADE_READ, null, true);
+    }
+}

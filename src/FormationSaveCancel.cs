@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class FormationSaveCancel : MonoBehaviour
+{
+	public GameObject close_object;
+
+	void OnClick ()
+	{
+		close_object.SetActive(false);
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FormationSaveClick : MonoBehaviour
+{
+	void OnClick ()
+	{
+
+	}
+}

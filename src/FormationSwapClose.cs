@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class FormationSwapClose : MonoBehaviour
+{
+	void OnClick ()
+	{
+
+	}
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+
+public class ShopItemBuy : MonoBehaviour {
+    AppDelegate app;
+    ShopInfo info;
+
+    void OnClick() {
+        app = AppDelegate.Instance;
+        ShopMgr mgr = ShopMgr.Instance;
+        info = mgr.selectInfo;
+
+        if(info._idx >= 2000 && info._idx < 3000) {
+            // TB_Item_Rate
+            app.defaultJsonHeader(82);
+            app.addJson("itemidx", info._idx);
+            app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
+            app.send(82, null, true);
+        }
+        else {
+            JWBillingBrg.GetInstance().inAppPurchase(info._billcode, delegate(int nResult) {
+                inAppResult(nResult);
+            });
+        }
+    }
+
+    void inAppResult(int nResult) {
+        if(nResult != 1) {
+            // 결제실패
+            app.showPopupToast("Failed. Please Try Again.", 2.5f);
+            return;
+        }
+
+        app.showPopupToast("Success. Thank you for your purchase.", 2.5f);
+
+        if(info._idx >= 1000 && info._idx < 2000) {
+            // TB_Item
+            app.defaultJsonHeader(81);
+            app.addJson("itemidx", info._idx);
+            app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
+            app.send(81, null, true);
+        }
+        else {
+            app.defaultJsonHeader(83);
+            app.addJson("itemidx", info._idx);
+            app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
+            app.send(83, null, true);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class TeamColorViewInfo : MonoBehaviour {
+
+	public UISprite spr_color;
+	public int nTeamColor = 1;
+	
+}

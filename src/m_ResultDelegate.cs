@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public delegate void m_ResultCB(int nResult);
+public delegate void m_ReturnCB();
