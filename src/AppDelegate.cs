@@ -375,7 +375,8 @@ public class AppDelegate : MonoBehaviour
                 //로그인 정상
                 app.defaultJsonHeader(com.Main);
                 // Starts the loading chain: the main reply (handled in the code-4 branch) requests
-                // shop fees (code 6), and that reply requests the news (code 10).
+                // shop fees (code 6), that reply requests code 8, and the code-8 reply asks for the
+                // roster (code 5), whose reply shows the main panel.
                 app.send(com.Main);
             }
             else if (loginstate == 0)
@@ -469,7 +470,7 @@ public class AppDelegate : MonoBehaviour
                 app.send(com.PushKey);
             }
 
-			// Continues the loading chain; the code-6 reply requests news.
+			// Continues the loading chain; the code-6 reply requests code 8 (com.News).
 			app.defaultJsonHeader(com.ShopFee);
 			app.send(com.ShopFee);
         }
@@ -507,7 +508,7 @@ public class AppDelegate : MonoBehaviour
         else if (code == 6)
         {
             // Fee values are stored in static FeeInfo fields for the scout and market panels. Then
-            // the news is requested, continuing the loading chain.
+            // com.News (code 8) is requested, continuing the loading chain toward the roster.
             FeeInfo.M_SCOUT = GALLERIO.getJsonInt("m_scout", data);
             FeeInfo.C_SCOUT = GALLERIO.getJsonInt("c_scout", data);
             FeeInfo.C_CUSTOM = GALLERIO.getJsonInt("c_custom", data);

@@ -24,7 +24,7 @@ public class LoginCheckBoxClick : MonoBehaviour{
 			PlayerPrefs.SetInt( "saveIDPW", 1 );
 			bCheck = true;
 		}else{
-			PlayerPrefs.SetInt( "saveIDPW", 1 );
+			PlayerPrefs.SetInt( "saveIDPW", 0 );
 			bCheck = false;
 		}
 

@@ -28,7 +28,7 @@ public class ShowFormationList : MonoBehaviour {
 	
 	public IEnumerator delayFormation() {
 		yield return new WaitForSeconds(0.1f);
-		fmgr.arrPlayerTempList = new List<PlayerInfo>(Lib.CopyData(AppDelegate.Instance.arrPlayerList));
+		fmgr.arrPlayerTempList = new List<PlayerInfo>(Lib.CopyData<List<PlayerInfo>>(AppDelegate.Instance.arrPlayerList));
 		
 		fmgr.scrAbilityCompare.OnEnable();
 		
