@@ -60,8 +60,107 @@ public static class Scene
         Inspector.Set<AppDelegate>(a => a.Timerlabel = Put<UILabel>(panels.p_slidemenu, "Timerlabel"));
         Put<AppDelegate>(root);
 
+        Title(root, panels, tutorial);
+        Name(panels.p_name);
+        Menu(panels);
+        News(panels.p_main);
+
         root.SetActive(true);
         return root;
+    }
+
+    /// <summary>The title that blinks until touched, then the version check, the first-run language panel and the login panel.</summary>
+    static void Title(GameObject root, PanelMgr panels, Tutorial tutorial)
+    {
+        Inspector.Set<TouchTouch>(t => t.obj_Login.SetActive(false));
+        TouchTouch title = Put<TouchTouch>(root, "Title");
+        Put<UILabel>(title.gameObject, "lb_touch").text = "TOUCH";
+        GameObject login = title.obj_Login;
+        login.transform.parent = root.transform;
+        Put<VersionCheck>(login);
+        Inspector.Set<LanguageMgr>(m => { m.panel_login = panels.p_login; m.panel_tuto = tutorial.panel_tutorial; });
+        GameObject lang = Put<LanguageMgr>(login).panel_lang;
+        Put<LanguageSelect>(lang);
+        Inspector.Set<LanguageClick>(c => { c.panel_lang = lang; c.panel_login = panels.p_login; c.panel_tuto = tutorial.panel_tutorial; });
+        Put<LanguageClick>(lang);
+        panels.p_login.transform.parent = login.transform;
+
+        GameObject view = Obj(panels.p_login, "object_login", true), join = Obj(panels.p_login, "object_join", false);
+        Put<LoginClick>(view);
+        Put<UIToggle>(view, "LoginCheckBoxClick").gameObject.AddComponent<LoginCheckBoxClick>();
+        Inspector.Set<LoginJoinClick>(c => { c.object_login = view; c.object_join = join; });
+        Put<LoginJoinClick>(view);
+        Inspector.Set<LoginBackClick>(c => { c.object_login = view; c.object_join = join; });
+        Put<LoginBackClick>(join);
+        Inspector.Set<TermClick>(t =>
+        {
+            t.Popup_Term.AddComponent<agreement>().agree = Data("Terms.txt");
+            Inspector.Set<ClosePop>(c => c.close = t.Popup_Term);
+            Put<ClosePop>(t.Popup_Term);
+            t.Popup_Term.SetActive(false);
+        });
+        Inspector.Set<LoginCreateClick>(c => c.chkBox.gameObject.AddComponent<TermClick>());
+        Put<LoginCreateClick>(join);
+    }
+
+    /// <summary>Naming the manager and the team, with the team colour grid.</summary>
+    static void Name(GameObject panel)
+    {
+        Put<LoginRegisterName>(panel);
+        GameObject grid = Obj(panel, "TeamColorGrid", false);
+        UISprite chosen = Put<UISprite>(panel, "spr_select_color");
+        chosen.gameObject.SetActive(false);
+        Inspector.Set<TeamColorGrid>(g =>
+        {
+            g.panel_grid = grid;
+            g.spr_select_color = chosen;
+            g.prefab_teamcolor.AddComponent<TeamColorViewInfo>();
+            g.prefab_teamcolor.AddComponent<TeamColorSelect>();
+            g.prefab_teamcolor.SetActive(false);
+        });
+        grid.AddComponent<TeamColorGrid>();
+        Inspector.Set<TeamColorClick>(c => c.panel_grid = grid);
+        Put<TeamColorClick>(panel);
+    }
+
+    /// <summary>The top bar's menu button and the slide menu: a button for each section, Home, and the empty space that closes it.</summary>
+    static void Menu(PanelMgr panels)
+    {
+        Put<MenuBtnClick>(panels.p_top_menu);
+        Put<HomeBtnClick>(panels.p_slidemenu, "btn_home");
+        foreach (GameObject p in new[] { panels.p_team, panels.p_league, panels.p_market, panels.p_shop, panels.p_scout, panels.p_rank, panels.p_vs })
+        {
+            MainBtnClick b = Put<MainBtnClick>(panels.p_slidemenu, "btn_" + p.name.Substring(2));
+            UnityEngine.Object.DestroyImmediate(b.panel);
+            b.panel = p;
+        }
+    }
+
+    /// <summary>The news list on the main panel, its row prefab, and the four content views with their buttons.</summary>
+    static void News(GameObject main)
+    {
+        Inspector.Set<NewsViewInfo>(v => v.btn_select.gameObject.AddComponent<NewsRead>());
+        Inspector.Set<NewsManager>(m => m.prefab_NewsItem.AddComponent<NewsViewInfo>().gameObject.SetActive(false));
+        GameObject list = Put<UIPanel>(main, "Panel_news_list").gameObject;
+        Put<UITable>(list, "NewsManager").gameObject.AddComponent<NewsManager>();
+        Inspector.Set<NewsItem>(n =>
+        {
+            foreach (GameObject view in new[] { n.item_content_read, n.item_content_gift, n.item_content_trade, n.item_content_match })
+                view.SetActive(false);
+            n.item_content_read.AddComponent<NewsContentViewInfo>().btn_read.gameObject.AddComponent<ContentReadClick>();
+            n.item_content_gift.AddComponent<NewsContentViewInfo>().btn_read.gameObject.AddComponent<ContentGiftClick>();
+            n.item_content_trade.AddComponent<NewsContentViewInfo>().btn_read.gameObject.AddComponent<ContentTradeClick>();
+            n.item_content_match.AddComponent<NewsContentViewInfo>().btn_read.gameObject.AddComponent<ContentMatchClick>();
+        });
+        Put<NewsItem>(main);
+    }
+
+    static GameObject Obj(GameObject parent, string name, bool active)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.parent = parent.transform;
+        go.SetActive(active);
+        return go;
     }
 
     /// <summary>A new child of parent, named after the component's class unless a name is given, carrying it.</summary>

@@ -1,6 +1,7 @@
 // The commands a user types into the Player (DESIGN.md, "The start"). After each command it runs
 // one simulated second of frames and prints every visible label whose text changed, as
-// "path/to/label = text". The tests drive the game through the same commands.
+// "path/to/label = text" (inputs show their text, a popup list its value and its items). The
+// tests drive the game through the same commands.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,7 +10,7 @@ using UnityEngine;
 
 public class Shell
 {
-    Dictionary<UILabel, string> before = new Dictionary<UILabel, string>();
+    Dictionary<GameObject, string> before = new Dictionary<GameObject, string>();
 
     /// <summary>Loads the scene and prints what the first second shows.</summary>
     public void Start()
@@ -47,7 +48,7 @@ public class Shell
             case "key": Input.Press(words.Length > 1 && words[1] == "menu" ? KeyCode.Menu : KeyCode.Escape); break;
             case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
             case "show":
-                foreach (UILabel l in Labels(target)) Console.WriteLine(Path(l.gameObject) + " = " + l.text);
+                foreach (var l in Labels(target)) Console.WriteLine(Path(l.Key) + " = " + l.Value);
                 if (target != null) Console.WriteLine(words[1] + " at " + target.transform.localPosition.x + "," + target.transform.localPosition.y);
                 return;
             default: Console.WriteLine("unknown command " + words[0]); return;
@@ -75,20 +76,22 @@ public class Shell
         return null;
     }
 
-    /// <summary>Labels that a user sees: active, and neither they nor a panel above them faded out.</summary>
-    static IEnumerable<UILabel> Labels(GameObject under)
+    /// <summary>Texts that a user sees: labels, inputs and popup lists that are active, and neither they nor a panel above them faded out.</summary>
+    static IEnumerable<KeyValuePair<GameObject, string>> Labels(GameObject under)
     {
         foreach (GameObject go in under == null ? Engine.Walk(true) : Engine.Walk(under, true))
         {
             UILabel l = Engine.Existing<UILabel>(go);
-            if (l == null || l.alpha <= 0.01f) continue;
+            UIPopupList list = Engine.Existing<UIPopupList>(go);
+            UIInput input = Engine.Existing<UIInput>(go);
+            if ((l == null || l.alpha <= 0.01f) && list == null && input == null) continue;
             bool faded = false;
             for (Transform t = go.transform; t != null; t = t.parent)
             {
                 UIPanel p = Engine.Existing<UIPanel>(t.gameObject);
                 if (p != null && p.alpha <= 0.01f) faded = true;
             }
-            if (!faded) yield return l;
+            if (!faded) yield return new KeyValuePair<GameObject, string>(go, list != null ? list.value + " [" + string.Join(" | ", list.items) + "]" : input != null ? input.text : l.text ?? "");
         }
     }
 
@@ -99,16 +102,16 @@ public class Shell
 
     void Snapshot()
     {
-        before = Labels(null).ToDictionary(l => l, l => l.text ?? "");
+        before = Labels(null).ToDictionary(l => l.Key, l => l.Value);
     }
 
     void PrintChanges()
     {
-        foreach (UILabel l in Labels(null))
+        foreach (var l in Labels(null))
         {
-            string was, now = l.text ?? "";
-            if (before.TryGetValue(l, out was) ? was != now : now.Length > 0)
-                Console.WriteLine(Path(l.gameObject) + " = " + now);
+            string was;
+            if (before.TryGetValue(l.Key, out was) ? was != l.Value : l.Value.Length > 0)
+                Console.WriteLine(Path(l.Key) + " = " + l.Value);
         }
         Snapshot();
     }
