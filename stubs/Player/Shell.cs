@@ -49,6 +49,11 @@ public class Shell
             case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
             case "show":
                 foreach (var l in Labels(target)) Console.WriteLine(Path(l.Key) + " = " + l.Value);
+                foreach (GameObject go in target == null ? Engine.Walk(true) : Engine.Walk(target, true))
+                {
+                    UISprite sprite = Engine.Existing<UISprite>(go);
+                    if (sprite != null && sprite.spriteName.Length > 0) Console.WriteLine(Path(go) + " [" + sprite.spriteName + "]");
+                }
                 if (target != null) Console.WriteLine(words[1] + " at " + target.transform.localPosition.x + "," + target.transform.localPosition.y);
                 return;
             default: Console.WriteLine("unknown command " + words[0]); return;
