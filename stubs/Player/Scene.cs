@@ -1,12 +1,13 @@
 // The scene that the Unity player would load, standing in for the scene file and its inspector
 // values (DESIGN.md rule 2): the root managers, the panels PanelMgr names with the components each
 // holds, each on a child named after its class, the TextAssets, and the links between fields that
-// name one shared object. Rule 1 makes the rest. The tests load this same scene.
+// name one shared object. Rule 1 makes the rest. Each section's panel is built in its own file
+// (Scene*.cs). The tests load this same scene.
 using System;
 using System.IO;
 using UnityEngine;
 
-public static class Scene
+public static partial class Scene
 {
     static readonly string[] languages = { "한국어", "English", "日本語", "Português", "Español", "Français", "Deutsch" };
 
@@ -60,6 +61,7 @@ public static class Scene
         Inspector.Set<AppDelegate>(a => a.Timerlabel = Put<UILabel>(panels.p_slidemenu, "Timerlabel"));
         Put<AppDelegate>(root);
 
+        Inspector.Set<FaceMgr>(f => f.jsonData = Data("Face.txt"));
         Title(root, panels, tutorial);
         Name(panels.p_name);
         Menu(panels);
@@ -153,6 +155,27 @@ public static class Scene
             n.item_content_match.AddComponent<NewsContentViewInfo>().btn_read.gameObject.AddComponent<ContentMatchClick>();
         });
         Put<NewsItem>(main);
+    }
+
+    /// <summary>A section's tab header: TopMenuView with its three labels (strings are localization keys), and the
+    /// left and right TopMenuClick buttons.</summary>
+    static TopMenuView TopMenu(GameObject panel, int type, int current, int total, string left, string center, string right)
+    {
+        TopMenuView view = Put<TopMenuView>(panel);
+        view.nCurrent = current;
+        view.nTotal = total;
+        view.strLeft = left;
+        view.strCenter = center;
+        view.strRight = right;
+        foreach (string side in new[] { "Left", "Right" })
+        {
+            TopMenuClick click = Put<TopMenuClick>(panel, "TopMenu" + side);
+            UnityEngine.Object.DestroyImmediate(click.UI_title);
+            click.UI_title = view.gameObject;
+            click.nMenuType = type;
+            click.nLocation = side == "Left" ? 1 : 3;
+        }
+        return view;
     }
 
     static GameObject Obj(GameObject parent, string name, bool active)

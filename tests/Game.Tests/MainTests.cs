@@ -6,17 +6,6 @@ public class MainTests
 {
     static NewsViewInfo Row(int i) { return AppDelegate.Instance.arrNewsList[i]._item.GetComponent<NewsViewInfo>(); }
 
-    /// <summary>A user who has finished the tutorial, logged in again.</summary>
-    static Session Veteran(string id)
-    {
-        Session.NewUser(id);
-        lock (Session.Server.World) Session.Account(id).Tutorial = 1;
-        Session s = new Session();
-        s.English();
-        s.Do("type lbId " + id, "type lbPw pw" + id, "tap LoginClick");
-        return s;
-    }
-
     [Fact]
     public void TheMenuGoesToASectionAndHomeComesBack()
     {
@@ -36,7 +25,7 @@ public class MainTests
     [Fact]
     public void TheBackKeyReturnsToMainOnceTheTutorialIsDone()
     {
-        Session s = Veteran("mona");
+        Session s = Session.Veteran("mona");
         s.Do("tap MenuBtnClick", "tap btn_rank", "key escape");
         Assert.True(PanelMgr.Instance.p_main.activeSelf);
         Assert.False(PanelMgr.Instance.p_rank.activeSelf);
@@ -55,7 +44,7 @@ public class MainTests
     [Fact]
     public void MatchNewsShowsOnlyOnceTheTutorialIsDone()
     {
-        Veteran("olga");
+        Session.Veteran("olga");
         Assert.Equal(2, AppDelegate.Instance.arrNewsList.Count(n => n._type == 4));
     }
 

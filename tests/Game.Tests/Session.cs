@@ -76,6 +76,17 @@ public class Session
         return s;
     }
 
+    /// <summary>A user who has finished the tutorial, logged in again.</summary>
+    public static Session Veteran(string id)
+    {
+        NewUser(id);
+        lock (Server.World) Account(id).Tutorial = 1;
+        Session s = new Session();
+        s.English();
+        s.Do("type lbId " + id, "type lbPw pw" + id, "tap LoginClick");
+        return s;
+    }
+
     public string Do(params string[] commands)
     {
         return Capture(() => { foreach (string c in commands) shell.Run(c); });
