@@ -2,8 +2,10 @@ using UnityEngine;
 
 public class FormationSaveClick : MonoBehaviour
 {
+	public GameObject popup_save;
+
 	void OnClick ()
 	{
-
+		popup_save.SetActive(true);
 	}
 }

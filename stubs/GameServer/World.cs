@@ -60,7 +60,7 @@ namespace GameServer
         public int Matches { get { return Win + Draw + Lose; } }
         public int Points { get { return 3 * Win + Draw; } }
         public int WinRate { get { return Matches == 0 ? 0 : Win * 100 / Matches; } }
-        public int Reputation { get { return Math.Min(4, Win / 5); } }
+        public int Reputation { get { return Points * 5; } }
         public List<Player> Starters { get { return Roster.Where(p => p.Formation > 0).OrderBy(p => p.Formation).ToList(); } }
 
         public Player FindPlayer(int idx) { return Roster.FirstOrDefault(p => p.Idx == idx); }

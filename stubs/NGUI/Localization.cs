@@ -42,7 +42,7 @@ public class Localization : MonoBehaviour
                     foreach (string line in asset.text.Split('\n'))
                     {
                         int eq = line.IndexOf(" = ");
-                        if (eq > 0) table[line.Substring(0, eq).Trim()] = line.Substring(eq + 3).Trim();
+                        if (eq > 0) table[line.Substring(0, eq).Trim()] = line.Substring(eq + 3).TrimEnd('\r');
                     }
         }
     }

@@ -62,10 +62,12 @@ public static partial class Scene
         Put<AppDelegate>(root);
 
         Inspector.Set<FaceMgr>(f => f.jsonData = Data("Face.txt"));
+        Inspector.Set<ProfileViewInfo>(p => Put<UILabel>(Put<UIPanel>(p.gameObject, "Panel_top").gameObject, "11_Label_contract2"));
         Title(root, panels, tutorial);
         Name(panels.p_name);
         Menu(panels);
         News(panels.p_main);
+        Team(panels, TeamProfile(root));
 
         root.SetActive(true);
         return root;
@@ -97,8 +99,7 @@ public static partial class Scene
         Inspector.Set<TermClick>(t =>
         {
             t.Popup_Term.AddComponent<agreement>().agree = Data("Terms.txt");
-            Inspector.Set<ClosePop>(c => c.close = t.Popup_Term);
-            Put<ClosePop>(t.Popup_Term);
+            Close(t.Popup_Term);
             t.Popup_Term.SetActive(false);
         });
         Inspector.Set<LoginCreateClick>(c => c.chkBox.gameObject.AddComponent<TermClick>());
@@ -132,9 +133,7 @@ public static partial class Scene
         Put<HomeBtnClick>(panels.p_slidemenu, "btn_home");
         foreach (GameObject p in new[] { panels.p_team, panels.p_league, panels.p_market, panels.p_shop, panels.p_scout, panels.p_rank, panels.p_vs })
         {
-            MainBtnClick b = Put<MainBtnClick>(panels.p_slidemenu, "btn_" + p.name.Substring(2));
-            UnityEngine.Object.DestroyImmediate(b.panel);
-            b.panel = p;
+            Link(ref Put<MainBtnClick>(panels.p_slidemenu, "btn_" + p.name.Substring(2)).panel, p);
         }
     }
 
@@ -170,12 +169,24 @@ public static partial class Scene
         foreach (string side in new[] { "Left", "Right" })
         {
             TopMenuClick click = Put<TopMenuClick>(panel, "TopMenu" + side);
-            UnityEngine.Object.DestroyImmediate(click.UI_title);
-            click.UI_title = view.gameObject;
+            Link(ref click.UI_title, view.gameObject);
             click.nMenuType = type;
             click.nLocation = side == "Left" ? 1 : 3;
         }
         return view;
+    }
+
+    /// <summary>Points a field at a shared object, dropping the child that rule 1 made for it.</summary>
+    static void Link(ref GameObject field, GameObject target)
+    {
+        UnityEngine.Object.DestroyImmediate(field);
+        field = target;
+    }
+
+    /// <summary>A ClosePop button that closes the object it sits in.</summary>
+    static void Close(GameObject target)
+    {
+        Link(ref Put<ClosePop>(target).close, target);
     }
 
     static GameObject Obj(GameObject parent, string name, bool active)

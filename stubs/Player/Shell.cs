@@ -48,7 +48,8 @@ public class Shell
             case "key": Input.Press(words.Length > 1 && words[1] == "menu" ? KeyCode.Menu : KeyCode.Escape); break;
             case "wait": Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
             case "show":
-                foreach (var l in Labels(target)) Console.WriteLine(Path(l.Key) + " = " + l.Value);
+                foreach (var l in Labels(target))
+                    if (l.Value.Length > 0) Console.WriteLine(Path(l.Key) + " = " + l.Value);
                 foreach (GameObject go in target == null ? Engine.Walk(true) : Engine.Walk(target, true))
                 {
                     UISprite sprite = Engine.Existing<UISprite>(go);

@@ -45,7 +45,7 @@ public class Session
             foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 if (!f.IsLiteral && !f.IsInitOnly && (f.FieldType == typeof(bool) || f.FieldType == typeof(float) || (f.FieldType.IsClass && f.FieldType.Assembly == t.Assembly)))
                     f.SetValue(null, f.FieldType.IsClass ? null : Activator.CreateInstance(f.FieldType));
-        Debug.exceptions.Clear();
+        UnityEngine.Debug.exceptions.Clear();
         Started = Capture(shell.Start);
     }
 
@@ -71,7 +71,7 @@ public class Session
     {
         Session s = new Session();
         s.English();
-        s.Join(id, "pw" + id);
+        s.Join(id, "secret");
         s.Name("M" + id, "T" + id);
         return s;
     }
@@ -83,7 +83,7 @@ public class Session
         lock (Server.World) Account(id).Tutorial = 1;
         Session s = new Session();
         s.English();
-        s.Do("type lbId " + id, "type lbPw pw" + id, "tap LoginClick");
+        s.Do("type lbId " + id, "type lbPw secret", "tap LoginClick");
         return s;
     }
 

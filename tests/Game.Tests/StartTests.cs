@@ -107,7 +107,7 @@ public class StartTests
         Session.NewUser("henry");
         Session s = new Session();
         s.English();
-        string main = s.Do("type lbId henry", "type lbPw pwhenry", "tap LoginClick");
+        string main = s.Do("type lbId henry", "type lbPw secret", "tap LoginClick");
         Assert.Contains("p_top_menu/lb_name = Mhenry", main);
         Assert.Contains("prefab_NewsItem(Clone)/lb_title", main);
         Assert.NotNull(Session.Account("henry").PushKey);
@@ -119,7 +119,7 @@ public class StartTests
         Session.NewUser("iris");
         Session s = new Session();
         s.English();
-        Assert.Contains("lb_toast = That ID does not exist.", s.Do("type lbId nobody", "type lbPw pwiris", "tap LoginClick"));
+        Assert.Contains("lb_toast = That ID does not exist.", s.Do("type lbId nobody", "type lbPw secret", "tap LoginClick"));
         Assert.Contains("lb_toast = Wrong password.", s.Do("type lbId iris", "type lbPw wrong", "tap LoginClick"));
     }
 
@@ -129,7 +129,7 @@ public class StartTests
         Session.NewUser("jack");
         Session s = new Session();
         s.English();
-        s.Do("tap LoginCheckBoxClick", "type lbId jack", "type lbPw pwjack", "tap LoginClick");
+        s.Do("tap LoginCheckBoxClick", "type lbId jack", "type lbPw secret", "tap LoginClick");
         Session next = new Session(keepPrefs: true);
         Assert.Contains("LoginClick/lbId = jack", next.Do("tap TouchTouch"));
         next.Do("tap LoginCheckBoxClick");
