@@ -160,7 +160,7 @@ namespace GameServer
                 Shop.Add(new ShopItem { Idx = 1001 + i, Price = won[i], CashCount = amount[i], Title = amount[i] + " Cash", Content = "Buy " + amount[i] + " cash.", BillCode = "cash_" + amount[i] });
                 Shop.Add(new ShopItem { Idx = 2001 + i, Price = amount[i], Gold = amount[i] * 100, Title = amount[i] * 100 + " Gold", Content = "Trade " + amount[i] + " cash for " + amount[i] * 100 + " gold.", BillCode = "gold_" + amount[i] * 100 });
             }
-            for (int lv = 1; lv <= 5; lv++)
+            for (int lv = 1; lv <= 6; lv++)
                 Shop.Add(new ShopItem { Idx = 3000 + lv, Price = 3300 * lv, Title = "Stadium Lv." + lv, Content = "Upgrade the stadium to level " + lv + ".", BillCode = "stadium_" + lv });
         }
 
