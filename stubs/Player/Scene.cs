@@ -68,6 +68,7 @@ public static partial class Scene
         Menu(panels);
         News(panels.p_main);
         Team(panels, TeamProfile(root));
+        Shop(panels);
 
         root.SetActive(true);
         return root;
