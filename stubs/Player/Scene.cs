@@ -69,6 +69,7 @@ public static partial class Scene
         News(panels.p_main);
         Team(panels, TeamProfile(root));
         Shop(panels);
+        Scout(panels);
 
         root.SetActive(true);
         return root;
