@@ -123,7 +123,7 @@ public class ScoutTests
         int price = p._stat.getRenewContractMoney(), squad = Account("sc8").Team.Roster.Count;
         Assert.Contains("panel_confirm/lb_money = " + price + "M", s.Do("tap ScoutContract"));
         string signed = s.Do("tap ScoutContractConfirm");
-        Assert.Contains("lb_toast = " + p._name + "scouted. See the news.", signed);
+        Assert.Contains("lb_toast = " + p._name + " scouted. See the news.", signed);
         Assert.Contains("p_top_menu/lb_money = " + (10000 - price).ToString("#,#0"), signed);
         User u = Account("sc8");
         Assert.Equal(10000 - price, u.Money);

@@ -40,7 +40,7 @@ public class ShopTests
         Session s = OpenShop("shsel", out _);
         string cash = s.Do("tap ShopItemSelect#1");
         Assert.Contains(Shop + "UI_cash/UI_item/lb_content = Buy 10 cash.", cash);
-        Assert.Contains(Shop + "UI_cash/UI_item/lb_price = (about) 1won", cash);
+        Assert.Contains(Shop + "UI_cash/UI_item/lb_price = (about) 1 won", cash);
         Assert.True(ShopMgr.Instance.UI_cash.GetComponent<ShopMake>().item1.GetComponent<ShopViewInfo>().sprSelect.gameObject.activeSelf);
         Assert.Contains(Shop + "UI_gold/UI_item/lb_price = 50C", s.Do("tap TopMenuLeft", "tap ShopItemSelect#3"));
         s.Do("tap TopMenuRight", "tap TopMenuRight");
