@@ -155,7 +155,7 @@ public class ResultViewInfo : MonoBehaviour
 		child.draw(recordH.nH_cross, recordA.nH_cross);
 		
 		child = child_record[5].GetComponent<MatchRecordViewInfo>();		
-		child.draw((int)(recordH.nH_pass*100f)/recordH.nH_passTotal, (int)((recordA.nH_pass*100f)/recordA.nH_passTotal));
+		child.draw((int)((recordH.nH_pass*100f)/recordH.nH_passTotal), (int)((recordA.nH_pass*100f)/recordA.nH_passTotal));
 		child.lb_1.text += "%";
 		child.lb_2.text += "%";
 		

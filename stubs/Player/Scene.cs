@@ -68,6 +68,8 @@ public static partial class Scene
         Menu(panels);
         News(panels.p_main);
         Team(panels, TeamProfile(root));
+        League(panels);
+        Match(root);
         Shop(panels);
         Scout(panels);
 
