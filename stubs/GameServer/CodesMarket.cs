@@ -48,7 +48,8 @@ namespace GameServer
             }));
             Func<Listing, int> key;
             if (!SortKeys.TryGetValue(q.Int("condition"), out key)) key = x => x.Player.Total;
-            l = q.Int("order") == 1 ? l.OrderBy(key).ThenBy(x => x.Idx) : l.OrderByDescending(key).ThenBy(x => x.Idx);
+            // order 1 (TradeMgr.bFilterOrder true) lists the larger values first, as the client's own TRADE_LIST sort does.
+            l = q.Int("order") == 1 ? l.OrderByDescending(key).ThenBy(x => x.Idx) : l.OrderBy(key).ThenBy(x => x.Idx);
             int page = Math.Max(1, q.Int("page"));
             return Reply("tradelist", l.Skip((page - 1) * 10).Take(10).Select(x => (object)new Dictionary<string, object>
             {

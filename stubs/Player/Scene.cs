@@ -66,6 +66,7 @@ public static partial class Scene
         Name(panels.p_name);
         Menu(panels);
         News(panels.p_main);
+        Market(panels);
 
         root.SetActive(true);
         return root;
