@@ -72,6 +72,7 @@ public static partial class Scene
         Match(root);
         Shop(panels);
         Scout(panels);
+        Market(panels);
 
         root.SetActive(true);
         return root;
