@@ -78,7 +78,7 @@ public class MarketTests
         s.Do("tap TradeInSelClick#1");
         Assert.Contains("Panel_confirm_buy/lb_price = " + row._cash + "C", s.Do("tap TradeBuyClick"));
         shown = s.Do("tap TradeBuyConfirmClick");
-        Assert.Contains("lb_toast = " + row._name + "signed. See the news.", shown);
+        Assert.Contains("lb_toast = " + row._name + " signed. See the news.", shown);
         Assert.Contains("lb_money = " + (10000 - row._money).ToString("#,#0"), shown);
         User u = Session.Account("mkc");
         Assert.Equal(10000 - row._money, u.Money);
