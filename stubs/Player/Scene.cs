@@ -73,6 +73,7 @@ public static partial class Scene
         Shop(panels);
         Scout(panels);
         Market(panels);
+        Extras(root, panels, tutorial);
 
         root.SetActive(true);
         return root;
@@ -83,7 +84,9 @@ public static partial class Scene
     {
         Inspector.Set<TouchTouch>(t => t.obj_Login.SetActive(false));
         TouchTouch title = Put<TouchTouch>(root, "Title");
-        Put<UILabel>(title.gameObject, "lb_touch").text = "TOUCH";
+        UILabel touch = Put<UILabel>(title.gameObject, "lb_touch");
+        touch.text = "TOUCH";
+        touch.gameObject.AddComponent<fontSetting>();
         GameObject login = title.obj_Login;
         login.transform.parent = root.transform;
         Put<VersionCheck>(login);
