@@ -66,11 +66,12 @@ namespace GameServer
             return Math.Clamp(World.Rng.Next(0, 3) + (int)Math.Round((own - other) / 10), 0, 7);
         }
 
+        // 70: the user's next unplayed fixture, for the client to compute (GameResultMakeClick).
         Dictionary<string, object> OtherMatch(User u, Req q)
         {
             Group g = u.Team.Group;
-            Fixture f = g.Fixtures.FirstOrDefault(x => !x.Played && x.Home != u.Team && x.Away != u.Team);
-            if (f == null) return Fail("There is no other match left to play.");
+            Fixture f = World.UserFixtures(u).FirstOrDefault(x => !x.Played);
+            if (f == null) return Fail("There is no match left to play.");
             return Reply("gameidx", f.GameIdx, "league", g.League, "group", g.Number, "round", f.Round,
                 "homeidx", f.Home.Idx, "awayidx", f.Away.Idx,
                 "homelist", Ps(f.Home.Starters, f.Home.Name), "awaylist", Ps(f.Away.Starters, f.Away.Name));
@@ -89,7 +90,7 @@ namespace GameServer
                 "homelist", Ps(f.Home.Starters, f.Home.Name), "awaylist", Ps(f.Away.Starters, f.Away.Name));
         }
 
-        // 71 (another match of the group) and 73 (the user's match): store the posted result once.
+        // 71 (the match 70 handed out, computed on the client) and 73 (the match from the news): store the posted result once.
         // After 73 the user gets match news for the next round not yet announced.
         Dictionary<string, object> PostResult(User u, Req q)
         {

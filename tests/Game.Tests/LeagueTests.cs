@@ -90,17 +90,16 @@ public class LeagueTests
     }
 
     [Fact]
-    public void AnotherFixtureIsComputedOnTheClientAndStored()
+    public void AFixtureComputedOnTheClientIsStoredAndScheduled()
     {
         Session s = OnLeague("lgother");
         s.Do("tap TopMenuRight");
-        GameServer.Group group = Session.Account("lgother").Team.Group;
-        GameServer.Fixture next = group.Fixtures.Where(f => !f.Played && f.Home.Owner == null && f.Away.Owner == null).OrderBy(f => f.Round).First();
+        GameServer.Fixture next = Session.Server.World.UserFixtures(Session.Account("lgother")).First();
         s.Do("tap GameResultMakeClick");
         Assert.True(next.Played);
         Assert.Equal(next.HGoal, next.HScorers.Count);
         Assert.True(next.HGoal <= 7 && next.AGoal <= 7);
-        Assert.Equal(1, next.Home.Win + next.Home.Draw + next.Home.Lose);
+        Assert.Contains("match_info_0_" + (next.Home.Owner != null ? "home" : "away") + "(Clone)/lb_result = " + next.HGoal + " : " + next.AGoal, s.Do("tap TopMenuLeft", "tap TopMenuRight"));
     }
 
     [Fact]
