@@ -309,10 +309,11 @@ namespace GameServer
             foreach (int idx in assists) { Player p = t.FindPlayer(idx); if (p != null) p.Records["season_as"]++; }
         }
 
-        // PvP order: wins, then fewer losses, then idx. Rank among the named users' teams.
+        // PvP order: wins, then fewer losses, then idx. Rank among the named users' teams and the
+        // generated teams that have played PvP (as a user's opponent).
         public List<Team> VsTable()
         {
-            return Users.Where(u => u.Team.Name != "").Select(u => u.Team).OrderByDescending(t => t.VsWin)
+            return Teams.Values.Where(t => t.Owner != null ? t.Name != "" : t.VsWin + t.VsDraw + t.VsLose > 0).OrderByDescending(t => t.VsWin)
                 .ThenBy(t => t.VsLose).ThenBy(t => t.Idx).ToList();
         }
 

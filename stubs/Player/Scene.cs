@@ -67,12 +67,14 @@ public static partial class Scene
         Name(panels.p_name);
         Menu(panels);
         News(panels.p_main);
-        Team(panels, TeamProfile(root));
+        TeamHistoryViewInfo profile = TeamProfile(root);
+        Team(panels, profile);
         League(panels);
         Match(root);
         Shop(panels);
         Scout(panels);
         Market(panels);
+        Rank(panels, profile);
 
         root.SetActive(true);
         return root;
