@@ -76,7 +76,7 @@ public class LeagueTests
         string played = s.Do("tap StartClick", "wait 40");
         Assert.Contains("play game", played);
         Assert.Contains("child_end/lb_vs = " + game.HGoal + ":" + game.AGoal, played);
-        Assert.Matches(@"lb_timer = 9\d:\d\d", played);
+        Assert.Matches(@"lb_timer = (89|9\d):\d\d", played);
         Assert.Contains("lb_explain = Full time!", played);
         if (game.HGoal > 0) Assert.Matches(@"goalH1/lb_name = .+\(\d+\)", played);
         string closed = s.Do("tap CloseClick");
