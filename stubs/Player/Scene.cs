@@ -4,16 +4,19 @@
 // name one shared object. Rule 1 makes the rest. Each section's panel is built in its own file
 // (Scene*.cs). The tests load this same scene.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 
 public static partial class Scene
 {
     static readonly string[] languages = { "한국어", "English", "日本語", "Português", "Español", "Français", "Deutsch" };
+    static readonly Dictionary<string, TextAsset> assets = new Dictionary<string, TextAsset>();
 
     public static GameObject Load()
     {
         Engine.Reset();
+        assets.Clear();
         GameObject root = new GameObject("UI Root");
         root.SetActive(false);
 
@@ -215,8 +218,12 @@ public static partial class Scene
         return go.AddComponent<T>();
     }
 
+    /// <summary>The TextAsset of that file, one per file in a scene as the inspector's assets are.</summary>
     static TextAsset Data(string file)
     {
-        return new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", file))) { name = Path.GetFileNameWithoutExtension(file) };
+        TextAsset asset;
+        if (!assets.TryGetValue(file, out asset))
+            assets[file] = asset = new TextAsset(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", file))) { name = Path.GetFileNameWithoutExtension(file) };
+        return asset;
     }
 }
