@@ -81,6 +81,12 @@ public class Session
     {
         NewUser(id);
         lock (Server.World) Account(id).Tutorial = 1;
+        return LogIn(id);
+    }
+
+    /// <summary>A later start that logs that user in again.</summary>
+    public static Session LogIn(string id)
+    {
         Session s = new Session();
         s.English();
         s.Do("type lbId " + id, "type lbPw secret", "tap LoginClick");

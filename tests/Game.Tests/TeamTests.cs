@@ -74,9 +74,8 @@ public class TeamTests
     {
         Session.NewUser("tmsquad");
         lock (Session.Server.World) Session.Account("tmsquad").Team.Roster[0].Contract = 1;
-        Session s = new Session();
-        s.English();
-        s.Do("type lbId tmsquad", "type lbPw secret", "tap LoginClick", "tap MenuBtnClick", "tap btn_team");
+        Session s = Session.LogIn("tmsquad");
+        s.Do("tap MenuBtnClick", "tap btn_team");
         Assert.Matches("lb_toast = [1-9][0-9]* players' contracts end this season.", s.Do("tap TopMenuRight"));
         Assert.True(AppDelegate.Instance.arrPlayerList.Take(11).All(p => p._formation > 0));
         PlayerInfo first = AppDelegate.Instance.arrPlayerList[0];
