@@ -12,7 +12,7 @@ public class ContractConfirmClick : MonoBehaviour {
         app.defaultJsonHeader(51);
         app.addJson("playeridx", TeamMgr.Instance._info._idx);
         app.addJson("contract", 1);
-        app.addJson("price", 10);
+        app.addJson("price", TeamMgr.Instance._info._stat.getRenewContractMoney());
         app.send(Protocol.PLAYER_UPDATE, new m_ReturnCB(changeContract), true);
     }
 

@@ -17,7 +17,7 @@ public class FormationClick : MonoBehaviour
 		{
 			_item = fmgr.arrFormationList[i];
 			_spr = _item._item.GetComponentInChildren<UISprite>();
-			if( _item._info._idx != _item._idx )
+			if( _item != fmgr.selectFormationInfo )
 			{
 				if( !_item._info.isPosMatching( _item._position ) )
 				{

@@ -74,9 +74,9 @@ public class ResultViewInfo : MonoBehaviour
 			// Away Team Color
 			// 홈팀과 어웨이팀 색상이 겹쳤을 때
 			nColorHidx = info.nAwayColor;
-			if(TeamIdx == nColorHidx)
+			if(info.nHomeColor == nColorHidx)
 			{
-				while(nColorHidx == TeamIdx)
+				while(nColorHidx == info.nHomeColor)
 				{
 					int nCount = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
 					nColorHidx = int.Parse(GALLERIO.getJsonArrayInt("idx", Random.Range(0, nCount-1)).ToString());

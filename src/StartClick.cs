@@ -76,6 +76,7 @@ public class StartClick : MonoBehaviour {
             ball_owner.Add(matchResultInfo.arrAwayFormation[i]);
         }
         StartCoroutine(crtStartMatch());
+        bExplain = true;
         StartCoroutine(crtExplainMatch());
     }
     IEnumerator crtExplainChange()

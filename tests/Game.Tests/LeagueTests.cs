@@ -90,6 +90,27 @@ public class LeagueTests
     }
 
     [Fact]
+    public void ASecondMatchHasCommentaryAndAnAwayColourUnlikeTheHome()
+    {
+        GameServer.Fixture game;
+        Session s = Matched("lgagain", out game);
+        s.Do("tap StartClick", "wait 40", "tap CloseClick");
+        NewsInfo next = AppDelegate.Instance.arrNewsList.First(n => n._type == 4 && n._count != game.GameIdx);
+        GameServer.Fixture second = Session.Server.World.Games[next._count];
+        lock (Session.Server.World) second.Away.Color = second.Home.Color;
+        s.Do("tap NewsRead#" + (AppDelegate.Instance.arrNewsList.IndexOf(next) + 1), "tap btn_read");
+        ResultViewInfo view = MatchMgr.Instance.record_home.GetComponent<ResultViewInfo>();
+        Assert.StartsWith("team_", view.spr_colorA.spriteName);
+        Assert.NotEqual(view.spr_colorH.spriteName, view.spr_colorA.spriteName);
+        // Up to the first goal, which restarts the commentary on its own.
+        ((StartClick)Object.FindObjectOfType(typeof(StartClick))).gameObject.SendMessage("OnClick");
+        GameExplainViewInfo explain = MatchMgr.Instance.explainView.GetComponent<GameExplainViewInfo>();
+        HashSet<string> seen = new HashSet<string>();
+        for (int i = 0; i < 2000 && view.lb_goalH.text == "0" && view.lb_goalA.text == "0"; i++) { seen.Add(explain.lb_explain.text); Engine.Frame(); }
+        Assert.Contains(seen, t => explain.jsonData[1].text.Contains("\"" + t + "\""));
+    }
+
+    [Fact]
     public void AFixtureComputedOnTheClientIsStoredAndScheduled()
     {
         Session s = OnLeague("lgother");

@@ -40,6 +40,24 @@ public class TeamTests
     }
 
     [Fact]
+    public void TwoTappedStartersSwapSlotsAndTheSwapIsSaved()
+    {
+        Session s = OnTeam("tmswap");
+        PlayerInfo two = Slot(2)._info, three = Slot(3)._info;
+        s.Do("tap slot2", "tap slot3");
+        Assert.Equal("stone_choice", Stone(2));
+        Assert.Equal("stone_choice", Stone(3));
+        string swapped = s.Do("tap FormationSwapClick");
+        Assert.Contains("slot2/_item = " + three._name, swapped);
+        Assert.Contains("slot3/_item = " + two._name, swapped);
+        s.Do("tap FormationSaveClick", "tap FormationSaveConfirm");
+        Assert.Equal(3, Session.Account("tmswap").Team.FindPlayer(two._idx).Formation);
+        Assert.Equal(2, Session.Account("tmswap").Team.FindPlayer(three._idx).Formation);
+        s.Do("tap slot4", "tap slot4");
+        Assert.NotEqual("stone_choice", Stone(4));
+    }
+
+    [Fact]
     public void ABenchPlayerTakesTheSelectedSlot()
     {
         Session s = OnTeam("tmsub");
@@ -113,10 +131,12 @@ public class TeamTests
         Session s = OnTeam("tmcont");
         s.Do("tap TopMenuRight", "tap PlayerSelectClick#1");
         int years = TeamMgr.Instance._info._contract;
-        Assert.Contains("lb_msg = Extend the contract by one year? (contract " + years + "yr)", s.Do("tap ContractClick"));
+        string asked = s.Do("tap ContractClick");
+        Assert.Contains("lb_msg = Extend the contract by one year? (contract " + years + "yr)", asked);
+        int price = int.Parse(System.Text.RegularExpressions.Regex.Match(asked, @"lb_money = (\d+)M").Groups[1].Value);
         Assert.Contains("11_Label_contract2 = (" + (years + 1) + "년)", s.Do("tap ContractConfirmClick"));
         Assert.Equal(years + 1, Session.Account("tmcont").Team.FindPlayer(TeamMgr.Instance._info._idx).Contract);
-        Assert.Equal(9990, Session.Account("tmcont").Money);
+        Assert.Equal(10000 - price, Session.Account("tmcont").Money);
     }
 
     [Fact]
