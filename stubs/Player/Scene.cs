@@ -24,7 +24,7 @@ public static partial class Scene
         Put<Localization>(root).languages = Array.ConvertAll(languages, l => Data("Localization/" + l + ".txt"));
         DataMgr data = Put<DataMgr>(root);
         data.teamColor = Data("TeamColor.txt");
-        data.tutorial = Array.ConvertAll(languages, l => Data("Tutorial.txt"));
+        data.tutorial = Array.ConvertAll(languages, l => Data("Tutorial/" + l + ".txt"));
 
         Inspector.Set<PanelMgr>(pm =>
         {

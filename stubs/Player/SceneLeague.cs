@@ -43,7 +43,7 @@ public static partial class Scene
                 c.transform.parent = m.panel_match_result.transform;
             foreach (GameObject go in new[] { m.explainView, m.record_home, m.child_start, m.child_end })
                 go.transform.parent = m.panel_match_result.transform;
-            m.explainView.AddComponent<GameExplainViewInfo>().jsonData = System.Array.ConvertAll(languages, l => Data("Commentary.txt"));
+            m.explainView.AddComponent<GameExplainViewInfo>().jsonData = System.Array.ConvertAll(languages, l => Data("Commentary/" + l + ".txt"));
             m.record_home.AddComponent<ResultViewInfo>();
             m.child_start.AddComponent<MatchResultViewInfo>();
             m.child_end.AddComponent<MatchResultViewInfo>();

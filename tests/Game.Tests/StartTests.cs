@@ -36,16 +36,17 @@ public class StartTests
     public void TheLanguageIsPickedOnceAndSentWithEveryRequest()
     {
         Session s = new Session();
-        string shown = s.English();
-        Assert.Contains("lb_text = Log in with your ID and password", shown);
+        string shown = s.Do("tap TouchTouch", "pick LanguageSelect Deutsch", "tap LanguageClick");
+        Assert.Contains("lb_text = Melde dich mit ID und Passwort an", shown);
         Assert.True(PanelMgr.Instance.p_login.activeInHierarchy);
-        Assert.Equal(2, AppDelegate.Instance.nLang);
+        Assert.Equal(7, AppDelegate.Instance.nLang);
+        Assert.Contains("lb_toast = Diese ID existiert nicht.", s.Do("type lbId nobody", "type lbPw secret", "tap LoginClick"));
 
         Session next = new Session(keepPrefs: true);
         next.Do("tap TouchTouch");
         Assert.False(Object.FindObjectOfType(typeof(LanguageSelect)));
         Assert.True(PanelMgr.Instance.p_login.activeInHierarchy);
-        Assert.Equal(2, AppDelegate.Instance.nLang);
+        Assert.Equal(7, AppDelegate.Instance.nLang);
     }
 
     [Fact]
