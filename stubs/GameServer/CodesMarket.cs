@@ -66,6 +66,7 @@ namespace GameServer
             if (u.Cash < l.Cash) return Fail("Not enough cash.");
             u.Money -= l.Money;
             u.Cash -= l.Cash;
+            if (l.Seller != null) l.Seller.Owner.Money += l.Money;
             World.Market.Remove(l);
             u.Team.ImportCount++;
             u.Team.ImportMoney += l.Money;

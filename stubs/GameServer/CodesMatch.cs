@@ -20,7 +20,7 @@ namespace GameServer
                 {
                     { "round", f.Round }, { "hgoal", f.HGoal }, { "agoal", f.AGoal }
                 }).ToList());
-            Leaders(r, u.Team.Group); // protocol.md 8: a 40 reply may meet the 41 callback
+            Leaders(r, u.Team.Group); // the client may read this 40 reply with its 41 callback
             return r;
         }
 
@@ -91,17 +91,19 @@ namespace GameServer
         }
 
         // 71 (the match 70 handed out, computed on the client) and 73 (the match from the news): store the posted result once.
-        // After 73 the user gets match news for the next round not yet announced.
+        // Then each user whose fixture it was gets match news for his next round not yet announced.
         Dictionary<string, object> PostResult(User u, Req q)
         {
             Fixture f;
             if (!World.Games.TryGetValue(q.Int("gameidx"), out f)) return Reply("error", 1000);
             if (!f.Played)
                 World.StoreResult(f, q.Int("hgoal"), q.Int("agoal"), q.Ints("hgoalidx"), q.Ints("hasidx"), q.Ints("agoalidx"), q.Ints("aasidx"));
-            if (q.Int("code") != 73) return Reply();
-            Fixture next = World.UserFixtures(u).FirstOrDefault(x => !x.Played);
-            if (next != null && !u.News.Any(n => n.Type == 4 && n.Count == next.GameIdx)) World.AddMatchNews(u, next);
-            return Reply("gameidx", f.GameIdx);
+            foreach (User owner in new[] { f.Home.Owner, f.Away.Owner }.Where(o => o != null))
+            {
+                Fixture next = World.UserFixtures(owner).FirstOrDefault(x => !x.Played);
+                if (next != null && !owner.News.Any(n => n.Type == 4 && n.Count == next.GameIdx)) World.AddMatchNews(owner, next);
+            }
+            return q.Int("code") != 73 ? Reply() : Reply("gameidx", f.GameIdx);
         }
 
         Dictionary<string, object> MatchResult(User u, Req q)

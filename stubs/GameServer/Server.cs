@@ -134,7 +134,7 @@ namespace GameServer
             return r;
         }
 
-        // A handled error of protocol.md 2.3: error 1 and msg, plus the given pairs.
+        // A handled error: error 1 and msg, plus the given pairs.
         static Dictionary<string, object> Fail(string msg, params object[] kv)
         {
             Dictionary<string, object> r = Reply(kv);

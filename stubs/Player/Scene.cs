@@ -1,7 +1,7 @@
 // The scene that the Unity player would load, standing in for the scene file and its inspector
-// values (DESIGN.md rule 2): the root managers, the panels PanelMgr names with the components each
+// values: the root managers, the panels PanelMgr names with the components each
 // holds, each on a child named after its class, the TextAssets, and the links between fields that
-// name one shared object. Rule 1 makes the rest. Each section's panel is built in its own file
+// name one shared object. The engine stand-in fills the other null fields with new children. Each section's panel is built in its own file
 // (Scene*.cs). The tests load this same scene.
 using System;
 using System.Collections.Generic;
@@ -42,8 +42,9 @@ public static partial class Scene
         Inspector.Set<Tutorial>(t =>
         {
             t.panel_tutorial.SetActive(false);
-            foreach (Component c in new Component[] { t.spr_hand, t.spr_box, t.lb_text, t.btn_next })
+            foreach (Component c in new Component[] { t.spr_hand, t.spr_box, t.btn_next })
                 c.transform.parent = t.panel_tutorial.transform;
+            t.lb_text.transform.parent = t.spr_box.transform;
             t.popup.transform.parent = t.panel_tutorial.transform;
             t.lb_text.gameObject.AddComponent<TypeWriter>();
             t.btn_next.gameObject.AddComponent<TutorialNext>();
@@ -189,7 +190,7 @@ public static partial class Scene
         return view;
     }
 
-    /// <summary>Points a field at a shared object, dropping the child that rule 1 made for it.</summary>
+    /// <summary>Points a field at a shared object, dropping the child made for it when it was null.</summary>
     static void Link(ref GameObject field, GameObject target)
     {
         UnityEngine.Object.DestroyImmediate(field);

@@ -1,5 +1,5 @@
-// The scene's league panel (jobs.md D11, D12, D14): the table and the schedule with their row
-// prefabs and the button that has another fixture computed; and the match screen (C6, D13) that
+// The scene's league panel: the table and the schedule with their row
+// prefabs and the button that has another fixture computed; and the match screen that
 // league matches and PvP open over whichever panel is current.
 using UnityEngine;
 

@@ -1,4 +1,4 @@
-// The scene's transfer market (jobs.md F1-F4, B4): TradeMgr and TradePanelMgr on p_market, the buy list
+// The scene's transfer market: TradeMgr and TradePanelMgr on p_market, the buy list
 // (search, more, filter popups, sort columns, rows), the sell list (TradeOutMgr), the player popup with the
 // buy and sell confirmations, and the tab header (nMenuType 3; nCurrent 3 = the buy list).
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The ranking panel (jobs.md E1, D10) and the PvP panel (E2, E3): RankInfoMgr and VsInfoMgr, each with
+// The ranking panel and the PvP panel: RankInfoMgr and VsInfoMgr, each with
 // its table and row prefab whose button opens the team profile (Scene.TeamProfile); the user's PvP
 // record (VsViewInfo) and the search button, whose match opens on the match screen (Scene.Match).
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The scout panel of the scene (DESIGN.md rule 2): the status (ScoutInfoRequest), the four region
+// The scout panel of the scene: the status (ScoutInfoRequest), the four region
 // buttons, sending scouts with its money popup, the special scout with its cash popup, the found
 // player's popup (face and profile) with sign and release, and the signing's confirm box.
 using UnityEngine;
@@ -68,7 +68,7 @@ public static partial class Scene
         });
         Put<ScoutMgr>(panel);
 
-        // Moves the labels rule 1 made under a button into the box that shows them.
+        // Moves the labels made for a button's null fields into the box that shows them.
         void Into(GameObject box, params Component[] parts)
         {
             foreach (Component c in parts) c.transform.parent = box.transform;

@@ -1,4 +1,4 @@
-// The shop panel (jobs.md H1-H4, B4 type 4): ShopMgr with its three ShopMake tabs of six item
+// The shop panel: ShopMgr with its three ShopMake tabs of six item
 // tiles, each tab with its own bottom view (title, text, price, buy button), and the tab header.
 using UnityEngine;
 

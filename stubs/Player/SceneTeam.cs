@@ -1,4 +1,4 @@
-// The scene's team panel (jobs.md D1-D10): formation and substitutions, the squad list, the player
+// The scene's team panel: formation and substitutions, the squad list, the player
 // popup with contract and release, the face editor, and the team profile that the team panel and
 // the ranking open.
 using UnityEngine;

@@ -1,4 +1,4 @@
-// The scene's tutorial parts and small helpers (jobs.md I, J): tapping the text shows it whole,
+// The scene's tutorial parts and small helpers: tapping the text shows it whole,
 // TutorialDepth on the widgets the steps point at, the keyboard on the inputs, the FPS label, the
 // blinking title font and the loading spinner. Built after the sections, whose objects it finds.
 using System.Linq;
@@ -10,7 +10,7 @@ public static partial class Scene
     {
         Inspector.Set<TutorialSkipText>(t => t.label = tutorial.lb_text);
         Put<TutorialSkipText>(tutorial.spr_box.gameObject);
-        Inspector.Set<TeamPlayerViewInfo>(v => Point(v.lb_name.gameObject, 17));
+        Inspector.Set<TeamPlayerViewInfo>(v => Point(v.lb_name.gameObject, 17).bHand = false);
         GameObject menu = Find<MenuBtnClick>(root);
         foreach (int step in new[] { 10, 25, 29, 38 }) Point(menu, step);
         Point(Find<MainBtnClick>(root, b => b.panel == panels.p_team), 12);
@@ -33,12 +33,13 @@ public static partial class Scene
     }
 
     /// <summary>A TutorialDepth that raises the widget and points the hand at it during that step.</summary>
-    static void Point(GameObject target, int step)
+    static TutorialDepth Point(GameObject target, int step)
     {
         if (Engine.Existing<UIWidget>(target) == null) target.AddComponent<UISprite>();
         TutorialDepth depth = target.AddComponent<TutorialDepth>();
         depth.nTutoNumber = step;
         depth.bHand = true;
+        return depth;
     }
 
     /// <summary>The object under root carrying the first T that matches, active or not.</summary>

@@ -1,4 +1,4 @@
-// The commands a user types into the Player (DESIGN.md, "The start"). After each command it runs
+// The commands a user types into the Player. After each command it runs
 // one simulated second of frames and prints every visible label whose text changed, as
 // "path/to/label = text" (inputs show their text, a popup list its value and its items). The
 // tests drive the game through the same commands.

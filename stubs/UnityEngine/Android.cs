@@ -1,4 +1,4 @@
-// Stand-in for the phone's Java library behind AndroidJavaClass (DESIGN.md rule 12), by class name:
+// Stand-in for the phone's Java library behind AndroidJavaClass, by class name:
 // com.evredor.lib.JWNetwork answers its getters with empty values and prints ShowToast/JniKakaoRun;
 // com.evredor.lib.JWBilling.JniInAppPurchase is the store: it answers unpaid, sending
 // resultPurchase("0") on the next frame to the object named JWBillingBrg.

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's sound (DESIGN.md rule 11): Resources.LoadAll gives one AudioClip
+// Stand-in for the Unity engine's sound: Resources.LoadAll gives one AudioClip
 // per file in Resources/<path> beside the program; an AudioSource keeps its state and, standing in
 // for the speaker, prints "play NAME" and "stop NAME".
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity player loop and inspector (DESIGN.md rules 1, 2, 5, 6, 7): frames of
+// Stand-in for the Unity player loop and inspector: frames of
 // simulated time, lifecycle messages found by name, coroutines, and the serialized-field filling
 // that a scene's inspector would do. The host (stubs/Player, the tests) drives it through Engine.
 using System;
@@ -167,12 +167,12 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>What a scene's inspector holds (rules 1 and 2).</summary>
+    /// <summary>What a scene's inspector holds: null public fields filled with new children, and per-type setters for the inspector values.</summary>
     public static class Inspector
     {
         internal static readonly List<KeyValuePair<Type, Action<Component>>> setters = new List<KeyValuePair<Type, Action<Component>>>();
 
-        /// <summary>Applied to every new instance of T after rule 1 and before Awake.</summary>
+        /// <summary>Applied to every new instance of T after its null public fields are filled and before Awake.</summary>
         public static void Set<T>(Action<T> setter) where T : Component
         {
             setters.Add(new KeyValuePair<Type, Action<Component>>(typeof(T), c => setter((T)c)));
@@ -191,7 +191,7 @@ namespace UnityEngine
             }
             foreach (var s in setters.ToArray())
                 if (s.Key.IsInstanceOfType(c)) s.Value(c);
-            // A child that rule 1 made but a setter replaced by a shared object is not part of the scene.
+            // A child made for a null field but a setter replaced by a shared object is not part of the scene.
             foreach (var m in made)
             {
                 GameObject go = m.Value as GameObject ?? (m.Value as Component)?.gameObject;

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's object model: Object (with Unity's fake null), GameObject,
 // Component, MonoBehaviour and Transform. Objects form a hierarchy; components get the lifecycle
-// messages of DESIGN.md rule 5 and are filled as rules 1-4 say. Written from the project's calls.
+// messages by name (Awake, OnEnable, Start, Update, OnDisable) and get their null public fields
+// filled as a scene would hold them (see Engine). Written from the project's calls.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's small classes (DESIGN.md rules 6, 10, 11): value types, simulated
+// Stand-in for the Unity engine's small classes: value types, simulated
 // time, keys, the application, random numbers, log, text assets and plain holders such as Camera,
 // BoxCollider, SystemInfo and Handheld. Written from the project's calls.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's WWW, WWWForm and PlayerPrefs (DESIGN.md rules 8 and 9): a WWW
+// Stand-in for the Unity engine's WWW, WWWForm and PlayerPrefs: a WWW
 // posts its form at once with HttpClient's default handler (which honours http_proxy) and holds
 // text or error; PlayerPrefs live in memory and, once Open names a file, are written through to it.
 using System;

@@ -124,6 +124,14 @@ public class LeagueTests
     }
 
     [Fact]
+    public void FixturesComputedOnTheClientBringTheNextRoundsMatchNews()
+    {
+        Session s = Session.Veteran("lgnext");
+        s.Do("tap MenuBtnClick", "tap btn_league", "tap TopMenuRight", "tap GameResultMakeClick", "tap GameResultMakeClick");
+        Assert.Contains("lb_title = Round 3: ", s.Do("tap MenuBtnClick", "tap btn_home"));
+    }
+
+    [Fact]
     public void GoalsFollowTheSquadsAbilitiesAndTheBestAttackerScores()
     {
         MatchResultInfo m = MatchResultInfo.Instance;

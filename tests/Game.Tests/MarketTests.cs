@@ -117,6 +117,15 @@ public class MarketTests
         Listing l = OnServer(w => w.Market.Single(x => x.Idx == him._idx));
         Assert.Equal(710, l.Money);
         Assert.Same(u.Team, l.Seller);
+
+        // Another user buys him: the seller is paid.
+        OnServer(w => { foreach (string k in Player.StatKeys) l.Player.Stats[k] = 99; return 0; });
+        Session buyer = Market("mkt", out shown);
+        Assert.Equal(him._idx, App.arrTradeList[0]._idx);
+        buyer.Do("tap TradeInSelClick#1", "tap TradeBuyClick", "tap TradeBuyConfirmClick");
+        Assert.Equal(10710, u.Money);
+        Session.LogIn("mks");
+        Assert.Equal(10710, UserInfo.Instance.nMoney);
     }
 
     [Fact]

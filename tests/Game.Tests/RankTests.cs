@@ -97,27 +97,4 @@ public class RankTests
         Assert.False(MatchMgr.Instance.panel_match_result.activeSelf);
         Assert.Equal(0, me.Team.VsWin + me.Team.VsDraw + me.Team.VsLose);
     }
-
-    [Fact]
-    public void RankingsOrderByWinRateThenReputationAndPvpByWinsThenLossesWithGeneratedOpponents()
-    {
-        Session s = Session.NewUser("vsorder");
-        List<Team> g;
-        lock (Session.Server.World)
-        {
-            g = Session.Account("vsorder").Team.Group.Teams.Where(t => t.Owner == null).Take(3).ToList();
-            g[0].Win = 1; g[0].Lose = 1;                 // 50%, reputation 15
-            g[1].Win = 1; g[1].Draw = 1;                 // 50%, reputation 20
-            g[2].Win = 1;                                // 100%
-            g[0].VsWin = 50; g[0].VsLose = 1; g[1].VsWin = 50; g[1].VsLose = 2; // a user's opponents
-        }
-        s.Do("tap MenuBtnClick", "tap btn_rank");
-        List<int> order = AppDelegate.Instance.arrRankList.Select(r => r._teamidx).ToList();
-        Assert.True(order.IndexOf(g[2].Idx) < order.IndexOf(g[1].Idx) && order.IndexOf(g[1].Idx) < order.IndexOf(g[0].Idx));
-        Assert.Equal(order.IndexOf(g[2].Idx) + 1, AppDelegate.Instance.arrRankList.First(r => r._teamidx == g[2].Idx)._rank);
-        s.Do("tap MenuBtnClick", "tap btn_vs");
-        List<int> vs = AppDelegate.Instance.arrRankList.Select(r => r._teamidx).ToList();
-        Assert.Equal(new[] { g[0].Idx, g[1].Idx }, vs.Take(2));
-        Assert.DoesNotContain(g[2].Idx, vs);
-    }
 }

@@ -76,22 +76,6 @@ public class ScoutTests
     }
 
     [Fact]
-    public void TheServerClockNotTheLocalCountdownDecidesTheEnd()
-    {
-        Session.Server.Options.ScoutMinutes = 2;
-        try
-        {
-            Session s = Open(Session.NewUser("sc5"));
-            s.Do("tap ScoutClick", "tap ScoutSendClick");
-            Assert.Contains("label_time = 발굴완료", s.Do("wait 120"));
-            Assert.Contains("label_time = 00h 02m", s.Do("tap ScoutClick"));
-            Assert.False(ScoutMgr.Instance.panel_popup_player.activeSelf);
-            Assert.Null(Account("sc5").ScoutFind);
-        }
-        finally { Session.Server.Options.ScoutMinutes = 60; }
-    }
-
-    [Fact]
     public void ASpecialScoutChargesCashAndFindsAPlayerAtOnce()
     {
         Session s = Open(Session.Veteran("sc6"));

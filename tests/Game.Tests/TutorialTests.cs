@@ -17,14 +17,20 @@ public class TutorialTests
         Assert.DoesNotContain(AppDelegate.Instance.arrNewsList, n => n._type == 4);
         Assert.Equal("Now read all of your news.", Step(s, "tap btn_next", "tap btn_next", "tap btn_next", "tap btn_next", "tap btn_next"));
         s.Do("tap btn_next");
-        Assert.False(Tutorial.Instance.spr_box.gameObject.activeSelf);
+        Assert.False(Tutorial.Instance.lb_text.gameObject.activeInHierarchy);
         Assert.Equal(692f, Tutorial.Instance.popup.transform.localPosition.y);
-        for (int i = AppDelegate.Instance.arrNewsList.Count; i >= 1; i--) s.Do("tap NewsRead#" + i, "tap btn_read");
+        for (int i = AppDelegate.Instance.arrNewsList.Count; i >= 1; i--)
+        {
+            Assert.False(Tutorial.Instance.btn_next.gameObject.activeSelf);
+            s.Do("tap NewsRead#" + i, "tap btn_read");
+        }
         Assert.Equal(10, Tutorial.Instance.nTutorialNumber);
         Assert.True(Tutorial.Instance.spr_hand.gameObject.activeSelf);
         Assert.Equal("Tap Team.", Step(s, "tap MenuBtnClick", "tap btn_next"));
         Assert.Equal("Switch to the squad list with the arrows at the top.", Step(s, "tap btn_team", "tap btn_next", "tap btn_next", "tap btn_next"));
-        Assert.Equal("Here is his profile, his abilities and his records.", Step(s, "tap TopMenuRight", "tap PlayerSelectClick#1"));
+        Assert.Equal("This is your squad. Tap a player.", Step(s, "tap TopMenuRight"));
+        Assert.Equal(AppDelegate.Instance.arrPlayerList[0]._name, Tutorial.Instance.spr_hand.transform.parent.GetComponent<TeamPlayerViewInfo>().lb_name.text);
+        Assert.Equal("Here is his profile, his abilities and his records.", Step(s, "tap PlayerSelectClick#1"));
         Assert.Equal("Close the profile.", Step(s, "tap btn_next", "tap btn_next", "tap btn_next", "tap btn_next", "tap btn_next", "tap btn_next"));
         s.Do("tap btn_next");
         Assert.False(Tutorial.Instance.panel_tutorial.activeSelf);
