@@ -1,8 +1,8 @@
 // The scene that the Unity player would load, standing in for the scene file and its inspector
-// values: the root managers, the panels PanelMgr names with the components each
-// holds, each on a child named after its class, the TextAssets, and the links between fields that
-// name one shared object. The engine stand-in fills the other null fields with new children. Each section's panel is built in its own file
-// (Scene*.cs). The tests load this same scene.
+// values: the root managers, the panels PanelMgr names with the components each holds, each on a
+// child named after its class, the TextAssets, and the links between fields that name one shared
+// object. The engine stand-in fills the other null fields with new children. Each section's panel
+// is built in its own file (Scene*.cs). The tests load this same scene.
 using System;
 using System.Collections.Generic;
 using System.IO;
