@@ -927,7 +927,7 @@ public class AppDelegate : MonoBehaviour
 
             // Removes the bought player from the market list and the incoming table; the player is
             // not added to the roster here.
-            arrTradeList.Remove(mgr._info);
+            arrTradeList.RemoveAll(p => p._item == mgr._info._item);
             mgr.Panel_popup_player.SetActive(false);
             mgr.Panel_trade_in.SetActive(true);
             DestroyImmediate(mgr._info._item);

@@ -13,13 +13,13 @@ public class FPSDisplayScript : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        timeA = Time.timeSinceLevelLoad;
+        timeA = Time.realtimeSinceStartup;
         DontDestroyOnLoad(this);
     }
 	
 	// Update is called once per frame
 	void Update () {
-        if (Time.timeSinceLevelLoad - timeA <= 1)
+        if (Time.realtimeSinceStartup - timeA <= 1)
         {
             fps++;
         }
@@ -28,7 +28,7 @@ public class FPSDisplayScript : MonoBehaviour {
             // The +1 counts the frame that crosses the one-second mark, so 59 frames counted
             // inside the window show as 60.
             lastFPS = fps + 1;
-            timeA = Time.timeSinceLevelLoad;
+            timeA = Time.realtimeSinceStartup;
             fps = 0;
         }
     }

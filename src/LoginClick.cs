@@ -15,7 +15,7 @@ public class LoginClick : MonoBehaviour {
     void OnClick() {
 
         PlayerPrefs.SetString("userId", lbId.text);
-        PlayerPrefs.SetString("userPw", lbPw.text);
+        PlayerPrefs.SetString("userPw", PlayerPrefs.GetInt("saveIDPW") == 1 ? lbPw.text : "");
 
         AppDelegate app = AppDelegate.Instance;
 

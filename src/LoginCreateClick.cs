@@ -43,7 +43,7 @@ public class LoginCreateClick : MonoBehaviour {
         }
 
         PlayerPrefs.SetString("userId", strId);
-        PlayerPrefs.SetString("userPw", strPw);
+        PlayerPrefs.SetString("userPw", PlayerPrefs.GetInt("saveIDPW") == 1 ? strPw : "");
         
         app.defaultJsonHeader(2);
         app.addJson("id", strId);

@@ -45,7 +45,7 @@ public class MatchInfoMgr : MonoBehaviour {
 			
 			MatchScheduleViewInfo itemInfo = item.GetComponent<MatchScheduleViewInfo>();
 			itemInfo.draw(info);
-			if(nCheck == info._nRound)
+			if(bCheck && nCheck == i)
 			{
 				itemInfo.spr_next.cachedGameObject.SetActive(true);
 			}

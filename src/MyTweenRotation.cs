@@ -24,6 +24,6 @@ public class MyTweenRotation : TweenRotation
 	protected override void OnUpdate (float factor, bool isFinished)
 	{
 		// Quaternion.Euler rebuilds the rotation from the interpolated angles every frame.
-		cachedTransform.localRotation = Quaternion.Euler(Vector3.Slerp(from, to, factor));
+		cachedTransform.localRotation = Quaternion.Euler(Vector3.Lerp(from, to, factor));
 	}
 }

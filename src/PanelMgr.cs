@@ -123,12 +123,14 @@ public class PanelMgr : MonoBehaviour {
     /// The hold only counts down inside the coroutine. Example: loading(true) sets 0.4, and a later
     /// loading(false) hides the indicator after about four 0.1 second ticks, however long ago the
     /// indicator was shown. A second loading(false) during the countdown shares fRestTime and ends
-    /// it sooner. A call with no time left hides the indicator at once.
+    /// it sooner. A call with no time left hides the indicator at once. loading(true) stops a
+    /// countdown still running, so the indicator stays while the new request loads.
     /// </summary>
     public void loading(bool bVisible)
     {
         if (bVisible)
         {
+            StopAllCoroutines();
             p_loading.SetActive(true);
             fRestTime = LOADING_TIME;
         }

@@ -15,6 +15,7 @@ public class PriceClick : MonoBehaviour {
         if(pressed) {
             bTouch = true;
             nSpeed = 0;
+            StopAllCoroutines();
             StartCoroutine(crdUpdateLabel());
         }
         else bTouch = false;

@@ -79,7 +79,7 @@ public class ResultViewInfo : MonoBehaviour
 				while(nColorHidx == info.nHomeColor)
 				{
 					int nCount = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
-					nColorHidx = int.Parse(GALLERIO.getJsonArrayInt("idx", Random.Range(0, nCount-1)).ToString());
+					nColorHidx = int.Parse(GALLERIO.getJsonArrayInt("idx", Random.Range(0, nCount)).ToString());
 					info.nAwayColor = nColorHidx;
 				}
 			}

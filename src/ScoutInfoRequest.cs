@@ -67,6 +67,7 @@ public class ScoutInfoRequest : MonoBehaviour
                 spr_scouting.spriteName = "btn_ing_scout";
                 child_money.SetActive(false);
                 child_time.SetActive(true);
+                yield break;
             }
         }
     }

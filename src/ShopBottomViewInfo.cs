@@ -18,9 +18,7 @@ public class ShopBottomViewInfo : MonoBehaviour {
 		else{
 			if( app.APP_IDENTIFIER == 1247232336 ){
 				float price = info._price / 1000;
-				if( app.nLang == 1 ) {
-					lb_price.text = app.localStr("(약)") + " " + price.ToString("#,#0") + "$";
-				}
+				lb_price.text = app.localStr("(약)") + " " + price.ToString("#,#0") + "$";
 			}
 			else{
 				if( app.nLang == 1 ) {

@@ -84,7 +84,7 @@ public class ShowPlayerList : MonoBehaviour {
 			plyClick._info = pInfo;
 		}
 		
-		if (size == 0) {
+		if (fmgr.panel_grid_player.transform.childCount == 0) {
 			AppDelegate.Instance.showPopupToast("후보선수가 없습니다.", 2.5f);
 		}
 		

@@ -49,7 +49,7 @@ public class TweenRotation : UITweener
 
     protected override void OnUpdate(float factor, bool isFinished)
     {
-        cachedTransform.localRotation = Quaternion.Euler(Vector3.Slerp(from, to, factor));
+        cachedTransform.localRotation = Quaternion.Euler(Vector3.Lerp(from, to, factor));
     }
 }
 

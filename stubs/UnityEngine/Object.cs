@@ -120,17 +120,6 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type t) { return Add(t, null); }
 
-        /// <summary>Adds the component type of that name (engine or game).</summary>
-        public Component AddComponent(string className)
-        {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
-            {
-                Type t = asm.GetType(className) ?? asm.GetType("UnityEngine." + className);
-                if (t != null) return AddComponent(t);
-            }
-            return null;
-        }
-
         internal Component Add(Type t, Component template)
         {
             foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
@@ -208,6 +197,8 @@ namespace UnityEngine
             co.Step();
             return co;
         }
+
+        public void StopAllCoroutines() { Engine.StopCoroutines(this); }
     }
 
     public class Transform : Component

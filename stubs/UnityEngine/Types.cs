@@ -17,24 +17,14 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-        static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         static Vector3 Mul(Vector3 a, float k) { return new Vector3(a.x * k, a.y * k, a.z * k); }
         static Vector3 Add(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 
-        /// <summary>Spherical interpolation of directions, with the lengths interpolated linearly.</summary>
-        public static Vector3 Slerp(Vector3 a, Vector3 b, float t)
+        /// <summary>Linear interpolation, t clamped to 0..1.</summary>
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
-            float la = (float)Math.Sqrt(Dot(a, a)), lb = (float)Math.Sqrt(Dot(b, b));
-            Vector3 lerp = Add(Mul(a, 1 - t), Mul(b, t));
-            if (la < 1e-6f || lb < 1e-6f) return lerp;
-            Vector3 na = Mul(a, 1 / la), nb = Mul(b, 1 / lb);
-            float dot = Math.Max(-1f, Math.Min(1f, Dot(na, nb)));
-            Vector3 ortho = Add(nb, Mul(na, -dot));
-            float lo = (float)Math.Sqrt(Dot(ortho, ortho));
-            if (lo < 1e-6f) return lerp;
-            double angle = Math.Acos(dot) * t;
-            Vector3 dir = Add(Mul(na, (float)Math.Cos(angle)), Mul(ortho, (float)Math.Sin(angle) / lo));
-            return Mul(dir, la + (lb - la) * t);
+            t = Math.Max(0f, Math.Min(1f, t));
+            return Add(Mul(a, 1 - t), Mul(b, t));
         }
     }
 
@@ -74,7 +64,7 @@ namespace UnityEngine
         internal static double time;
         public static int frameCount { get; internal set; }
         public static float deltaTime { get { return 0.02f; } }
-        public static float timeSinceLevelLoad { get { return (float)time; } }
+        public static float realtimeSinceStartup { get { return (float)time; } }
     }
 
     public enum KeyCode { Escape, Menu }

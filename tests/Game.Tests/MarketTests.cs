@@ -92,6 +92,11 @@ public class MarketTests
         Assert.Contains("lb_toast = Your team just got stronger.", s.Do("tap NewsRead#1", "tap btn_read"));
         Assert.Contains(App.arrPlayerList, p => p._idx == row._idx);
         Assert.NotNull(u.Team.FindPlayer(row._idx));
+
+        // The bought row leaves the list with its widget, though reply 24 gave the panel a new record for it.
+        s.Do("tap MenuBtnClick", "tap btn_market", "tap TradeInSelClick#1", "tap TradeBuyClick");
+        App.ResponseCB("{\"code\":23,\"error\":0,\"cash\":0,\"money\":0,\"idx\":0}", null);
+        Assert.Equal(App.arrTradeList.Count, Rows(Trade.table_in));
     }
 
     [Fact]

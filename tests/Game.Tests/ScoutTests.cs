@@ -64,6 +64,11 @@ public class ScoutTests
     {
         Session s = Open(Session.NewUser("sc4"));
         s.Do("tap ScoutClick", "tap ScoutSendClick");
+        Account("sc4", u => u.ScoutEnd = DateTime.Now.AddSeconds(30));
+        Assert.Contains("label_time = 00h 01m", s.Do("tap MenuBtnClick", "tap btn_scout"));
+        Assert.Contains("label_time = 발굴완료", s.Do("wait 60"));
+        s.Do("wait 120");
+        Assert.Equal(0, UserInfo.Instance.nScout_Date);
         Account("sc4", u => u.ScoutEnd = DateTime.Now.AddSeconds(-1));
         Assert.Contains("label_time = 00h 00m", s.Do("tap MenuBtnClick", "tap btn_scout"));
         string found = s.Do("tap ScoutClick");

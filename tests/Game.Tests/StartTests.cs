@@ -57,6 +57,7 @@ public class StartTests
         Assert.Contains("lb_text = Pick a team colour", s.Join("carol", "secret"));
         Assert.True(PanelMgr.Instance.p_name.activeInHierarchy);
         Assert.Equal("secret", Session.Account("carol").Password);
+        Assert.Equal("", PlayerPrefs.GetString("userPw"));
     }
 
     [Fact]
@@ -133,7 +134,8 @@ public class StartTests
         s.Do("tap LoginCheckBoxClick", "type lbId jack", "type lbPw secret", "tap LoginClick");
         Session next = new Session(keepPrefs: true);
         Assert.Contains("LoginClick/lbId = jack", next.Do("tap TouchTouch"));
-        next.Do("tap LoginCheckBoxClick");
+        next.Do("tap LoginCheckBoxClick", "tap LoginClick");
+        Assert.Equal("", PlayerPrefs.GetString("userPw"));
         Session after = new Session(keepPrefs: true);
         Assert.DoesNotContain("lbId = jack", after.Do("tap TouchTouch"));
     }
