@@ -17,14 +17,11 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-        static Vector3 Mul(Vector3 a, float k) { return new Vector3(a.x * k, a.y * k, a.z * k); }
-        static Vector3 Add(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
-
         /// <summary>Linear interpolation, t clamped to 0..1.</summary>
         public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             t = Math.Max(0f, Math.Min(1f, t));
-            return Add(Mul(a, 1 - t), Mul(b, t));
+            return new Vector3(a.x * (1 - t) + b.x * t, a.y * (1 - t) + b.y * t, a.z * (1 - t) + b.z * t);
         }
     }
 
