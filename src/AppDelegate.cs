@@ -77,13 +77,13 @@ public class AppDelegate : MonoBehaviour
     public List<RankInfo> arrRankList = new List<RankInfo>(50);
 
     /// <summary>
-    /// Created on the first History_Info reply and reused after that.
+    /// Created on the first CMD_TEAM_INFO reply and reused after that.
     /// </summary>
     public TeamHistoryInfo teamHistoryInfo;
     /// <summary>
     /// The scouted player waiting for the user's decision. It is set to the last entry of a scout
-    /// reply and cleared by Scout_Result. Scout_GetMoney reads it, so it must still be set when
-    /// that reply arrives.
+    /// reply and cleared by CMD_SCOUT_CANCEL. CMD_SCOUT_COMPLETE reads it, so it must still be set
+    /// when that reply arrives.
     /// </summary>
     public PlayerInfo scount_info = null;
     /// <summary>
@@ -322,7 +322,7 @@ public class AppDelegate : MonoBehaviour
         // Version check. For example, APP.VERSION 3 and newversion 4 with autoupdate 1 stores the
         // update URL, shows the version panel and returns, so no callback runs. With autoupdate 0
         // the same versions only show a toast and carry on.
-        if (code == 100)
+        if (code == Def.CMD_VERSION)
         {
             int nAutoUpdate = GALLERIO.getJsonInt("autoupdate", data);
             int nNewVersion = GALLERIO.getJsonInt("newversion", data);
@@ -346,7 +346,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //로그인 체크
-        else if (code == 1)
+        else if (code == Def.CMD_LOGIN)
         {
             //로그인 정보 일치 0:아이디불일치/1:정상/2:비밀번호불일치/ 
             int loginstate = GALLERIO.getJsonInt("loginstate", data);
@@ -373,11 +373,11 @@ public class AppDelegate : MonoBehaviour
                 }
 
                 //로그인 정상
-                app.defaultJsonHeader(com.Main);
+                app.defaultJsonHeader(Def.CMD_USER_INFO);
                 // Starts the loading chain: the main reply (handled in the code-4 branch) requests
                 // shop fees (code 6), that reply requests code 8, and the code-8 reply asks for the
                 // roster (code 5), whose reply shows the main panel.
-                app.send(com.Main);
+                app.send(Def.CMD_USER_INFO);
             }
             else if (loginstate == 0)
             {
@@ -395,7 +395,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //회원가입 체크
-        else if (code == 2)
+        else if (code == Def.CMD_REGISTER)
         {
             //존재유무 0:신규/1:중복
             int isNew = GALLERIO.getJsonInt("exist", data);
@@ -421,7 +421,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //이름 체크
-        else if (code == 3)
+        else if (code == Def.CMD_REGISTER_NAME)
         {
             //존재유무 0:신규/1:중복
             int isNew = GALLERIO.getJsonInt("exist", data);
@@ -431,8 +431,8 @@ public class AppDelegate : MonoBehaviour
                 // Name accepted: the naming panel is removed and the same main-data chain as a
                 // normal login begins.
                 DestroyImmediate(panel_mgr.p_name);
-                app.defaultJsonHeader(com.Main);
-                app.send(com.Main);
+                app.defaultJsonHeader(Def.CMD_USER_INFO);
+                app.send(Def.CMD_USER_INFO);
 
                 Tutorial.Instance.hide();
             }
@@ -443,7 +443,7 @@ public class AppDelegate : MonoBehaviour
 
         }
 
-        else if (code == 4)
+        else if (code == Def.CMD_USER_INFO)
         {
             // Main profile reply. It fills the shared UserInfo fields that the other panels read.
             user.strName = GALLERIO.getJsonStr("name", data);
@@ -465,17 +465,17 @@ public class AppDelegate : MonoBehaviour
             // The shop-fee request follows in either case.
             if(app.user.nPushKey == 0)
             {
-                app.defaultJsonHeader(com.PushKey);
+                app.defaultJsonHeader(Def.CMD_PUSH_KEY);
                 app.addJson("pushkey", JWNetworkBrg.GetInstance().getDevicePushKey());
-                app.send(com.PushKey);
+                app.send(Def.CMD_PUSH_KEY);
             }
 
-			// Continues the loading chain; the code-6 reply requests code 8 (com.News).
-			app.defaultJsonHeader(com.ShopFee);
-			app.send(com.ShopFee);
+			// Continues the loading chain; the code-6 reply requests code 8.
+			app.defaultJsonHeader(Def.CMD_FEE);
+			app.send(Def.CMD_FEE);
         }
 
-        else if (code == 5)
+        else if (code == Def.CMD_USER_PLAYER_LIST)
         {
             // Full roster replace. The list is cleared and refilled from "playerlist", and only
             // then are the main panel and top menu shown.
@@ -490,7 +490,7 @@ public class AppDelegate : MonoBehaviour
             panel_mgr.p_top_menu.SetActive(true);
         }
         //매칭 대기시간
-        else if (code == 111)
+        else if (code == Def.CMD_SEASON_TIME)
         {
             // Worked example: d=1, h=5, m=7 gives "1day 05:07". The format "0,0" pads to at least
             // two digits, and a value of 1000 or more would get a group separator.
@@ -499,28 +499,28 @@ public class AppDelegate : MonoBehaviour
             nTimeMin = GALLERIO.getJsonInt("m", data);
             Timerlabel.text = nTimeDay + "day " + nTimeHour.ToString("0,0") + ":" + nTimeMin.ToString("0,0");
         }
-        else if (code == 8)
+        else if (code == Def.CMD_USER_PLAYER_GROWTH)
         {
             // Reply that only triggers a fresh roster request; its own data is not read.
-            app.defaultJsonHeader(com.Player);
-            app.send(com.Player);
+            app.defaultJsonHeader(Def.CMD_USER_PLAYER_LIST);
+            app.send(Def.CMD_USER_PLAYER_LIST);
         }
-        else if (code == 6)
+        else if (code == Def.CMD_FEE)
         {
             // Fee values are stored in static FeeInfo fields for the scout and market panels. Then
-            // com.News (code 8) is requested, continuing the loading chain toward the roster.
+            // code 8 is requested, continuing the loading chain toward the roster.
             FeeInfo.M_SCOUT = GALLERIO.getJsonInt("m_scout", data);
             FeeInfo.C_SCOUT = GALLERIO.getJsonInt("c_scout", data);
             FeeInfo.C_CUSTOM = GALLERIO.getJsonInt("c_custom", data);
             FeeInfo.C_MARKET = GALLERIO.getJsonInt("c_market", data);
 
-            app.defaultJsonHeader(com.News);
-            app.send(com.News);
+            app.defaultJsonHeader(Def.CMD_USER_PLAYER_GROWTH);
+            app.send(Def.CMD_USER_PLAYER_GROWTH);
             
         }
 
         //뉴스리스트
-        else if (code == 10)
+        else if (code == Def.CMD_NEWS_LIST)
         {
 
             NewsInfo item;
@@ -580,7 +580,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //뉴스읽음(다음뉴스 추가)
-        else if (code == 11 || code == 12 || code == 13 || code == 14 || code == 15)
+        else if (code == Def.CMD_NEWS_READ || code == Def.CMD_NEWS_GIFT_MONEY || code == Def.CMD_NEWS_TRADE || code == Def.CMD_NEWS_MATCH || code == Def.CMD_NEWS_GIFT_CASH)
         {
             // Covers all news-read replies; the extra codes 12 to 15 add a reward, a signing or a
             // match on top of marking the item read.
@@ -649,7 +649,7 @@ public class AppDelegate : MonoBehaviour
             
 
             //보상형
-            if (code == 12)
+            if (code == Def.CMD_NEWS_GIFT_MONEY)
             {
                 // The displayed reward is added locally to the cached balance without rereading
                 // the user profile. Code 15 does the same for cash.
@@ -657,14 +657,14 @@ public class AppDelegate : MonoBehaviour
                 user.nMoney += reward;
                 showPopupToast(reward + localStr("M의 보유자금 증가."), 2.5f);
             }
-            else if (code == 15)
+            else if (code == Def.CMD_NEWS_GIFT_CASH)
             {
                 int reward = GALLERIO.getJsonInt("cash", data);
                 user.nCash += reward;
                 showPopupToast(reward + localStr("C의 보유캐쉬 증가."), 2.5f);
             }
             //영입형
-            else if (code == 13)
+            else if (code == Def.CMD_NEWS_TRADE)
             {
                 // success 1 appends the signed player to the roster; any other value means the
                 // player was already signed.
@@ -687,10 +687,10 @@ public class AppDelegate : MonoBehaviour
             }
             
             //경기형
-            else if (code == 14)
+            else if (code == Def.CMD_NEWS_MATCH)
             {
-                // result 0 means the match still needs its lineups, so RA_Info is requested. Any
-                // other value requests the finished result directly.
+                // result 0 means the match still needs its lineups, so CMD_MY_MATCH_DATA is
+                // requested. Any other value requests the finished result directly.
                 int result = GALLERIO.getJsonInt("result", data);
                 int gameidx = GALLERIO.getJsonInt("gameidx", data);
                 if (result == 0)
@@ -698,22 +698,22 @@ public class AppDelegate : MonoBehaviour
                     // Instance returns the existing static app here, so this only rereads the same
                     // component.
                     app = Instance;
-                    app.defaultJsonHeader(com.RA_Info);
+                    app.defaultJsonHeader(Def.CMD_MY_MATCH_DATA);
                     app.addJson("gameidx", gameidx);
-                    app.send(com.RA_Info);
+                    app.send(Def.CMD_MY_MATCH_DATA);
                 }
                 else
                 {
                     app = Instance;
-                    app.defaultJsonHeader(com.RA_Result);
+                    app.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT_INFO);
                     app.addJson("gameidx", gameidx);
-                    app.send(com.RA_Result);
+                    app.send(Def.CMD_MY_MATCH_RESULT_INFO);
                 }
 
             }
         }
         //이적시장 이적시키기
-        else if (code == com.TRADE_GIVE)
+        else if (code == Def.CMD_TRADE_SELL)
         {
            //index 0으로 올것임됨.
             if (error == 1)
@@ -745,7 +745,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //리스트
-        else if (code == com.TRADE_LIST)
+        else if (code == Def.CMD_TRADE_BUY_FILTER)
         {
             //array
             if (TradeMgr.Instance.nFilterPage == 1)
@@ -874,7 +874,7 @@ public class AppDelegate : MonoBehaviour
             }
         }
         //검색
-        else if (code == com.TRADE_SEARCH)
+        else if (code == Def.CMD_TRADE_BUY_SEARCH)
         {
             // A search always replaces the whole list, whatever the page, and applies no sort.
             PlayerInfo item;
@@ -903,7 +903,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //구입하기
-        else if (code == com.TRADE_BUY)
+        else if (code == Def.CMD_TRADE_BUY)
         {
             
             // Any error above 0 shows the server message and stops, leaving balances and the
@@ -937,7 +937,7 @@ public class AppDelegate : MonoBehaviour
 
         }
 
-        else if (code == com.TRADE_CHECK)
+        else if (code == Def.CMD_TRADE_DETAIL_INFO)
         {
             //선수체크
             int success = GALLERIO.getJsonInt("success", data);
@@ -965,7 +965,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //스카웃 정보
-        else if (code == com.Scout_Info)
+        else if (code == Def.CMD_SCOUT_INFO)
         {
             // bScout 1 means a scout job is active; any other value clears it. The next two
             // branches use the same mapping.
@@ -984,7 +984,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //스카웃 작전팀에게 지시하기
-        else if (code == com.Scout_Job)
+        else if (code == Def.CMD_SCOUT_SEND)
         {
             // Error 1 shows the message and stops before the date, flag or money are changed.
             if (error == 1)
@@ -1011,7 +1011,7 @@ public class AppDelegate : MonoBehaviour
 
 
         //선수스카웃하기
-        else if (code == com.Scout_GiveMe)
+        else if (code == Def.CMD_SCOUT_M_SCOUT)
         {
             //error 와 player idx 0
             if (error == 1)
@@ -1050,7 +1050,7 @@ public class AppDelegate : MonoBehaviour
 
 
         //특급스카웃하기
-        else if (code == com.Scout_Pay)
+        else if (code == Def.CMD_SCOUT_C_SCOUT)
         {
             //error 와 player idx 0
             if (error == 1)
@@ -1071,13 +1071,13 @@ public class AppDelegate : MonoBehaviour
             ScoutMgr.Instance.nScoutType = 2; //유료 스카웃
 
         }
-        else if (code == com.Scout_Result)
+        else if (code == Def.CMD_SCOUT_CANCEL)
         {
             //영입선택의 결과.. 받은것임.
             //선수는 선수정보. 리스트에 추가
             scount_info = null;
         }
-        else if (code == com.Scout_GetMoney)
+        else if (code == Def.CMD_SCOUT_COMPLETE)
         {
             //error 와 player idx 0
             if (error == 1)
@@ -1090,14 +1090,14 @@ public class AppDelegate : MonoBehaviour
 
             user.nMoney -= GALLERIO.getJsonInt("money", data);
             // The player gets the index assigned by the server before joining the roster.
-            // scount_info must not have been cleared by a Scout_Result reply first.
+            // scount_info must not have been cleared by a CMD_SCOUT_CANCEL reply first.
             scount_info._idx = GALLERIO.getJsonInt("playeridx", data);
             arrPlayerList.Add(scount_info);
             showPopupToast(scount_info._name + localStr("스카웃완료. 뉴스에서 확인가능."), 2.5f);
         }
 
         //매치리스트
-        else if (code == com.Match_Info)
+        else if (code == Def.CMD_LEAGUE_SCHEDULE)
         {
             MatchInfo item;
             // Destroy widgets, clear, rebuild: the fixture list is always replaced as a whole.
@@ -1118,8 +1118,8 @@ public class AppDelegate : MonoBehaviour
                 item._nAwayNum = GALLERIO.getJsonArrayInt("away", i);
                 item._strHName = GALLERIO.getJsonArrayStr("hname", i);
                 item._strAName = GALLERIO.getJsonArrayStr("aname", i);
-                // _bHome compares with user.nNumber, which ML_Team_Rank sets. Until that reply has
-                // arrived, the flag uses whatever number UserInfo already holds.
+                // _bHome compares with user.nNumber, which CMD_LEAGUE_INFO sets. Until that reply
+                // has arrived, the flag uses whatever number UserInfo already holds.
                 if (item._nHomeNum == user.nNumber)
                 {
                     item._bHome = true;
@@ -1151,7 +1151,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //리그랭킹 정보
-        else if (code == com.ML_Team_Rank)
+        else if (code == Def.CMD_LEAGUE_INFO)
         {
             //리그티어 0/1/2
             user.nLeague = GALLERIO.getJsonInt("league", data);
@@ -1162,7 +1162,7 @@ public class AppDelegate : MonoBehaviour
 
             //리스트정보
             TeamInfo item;
-            // ML_Team_Rank first updates league, group and team number, then replaces the
+            // CMD_LEAGUE_INFO first updates league, group and team number, then replaces the
             // standings list.
             for (int i = arrTeamList.Count - 1; i >= 0; i--)
             {
@@ -1190,7 +1190,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //선수능력업그레이드
-        else if (code == com.Player_Upgrade)
+        else if (code == Def.CMD_PLAYER_CUSTOM)
         {
             // Error 1 shows the message and stops before the cash charge.
             if (error == 1)
@@ -1226,7 +1226,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //선수재계약
-        else if (code == com.Player_Contract)
+        else if (code == Def.CMD_PLAYER_CONTRACT)
         {
             if (error == 1)
             {
@@ -1253,7 +1253,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //선수방출
-        else if (code == com.Player_Renounce)
+        else if (code == Def.CMD_PLAYER_EXPIRE)
         {
             if (error == 1)
             {
@@ -1280,7 +1280,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //스코어정보
-        else if (code == com.SC_Info)
+        else if (code == Def.CMD_OTHER_MATCH_DATA)
         {
             // Error 1 shows the message and stops before the lineups are cleared.
             if (error == 1)
@@ -1371,7 +1371,7 @@ public class AppDelegate : MonoBehaviour
             }
         }
         //매치결과 받기
-        else if (code == com.RA_Info)
+        else if (code == Def.CMD_MY_MATCH_DATA)
         {
             int result = GALLERIO.getJsonInt("result", data);
             // result 1 means the server has already worked out this match. The client asks for the
@@ -1382,9 +1382,9 @@ public class AppDelegate : MonoBehaviour
                 //게임결과 호출
                 int gameidx = GALLERIO.getJsonInt("gameidx", data);
 
-                app.defaultJsonHeader(com.RA_Result);
+                app.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT_INFO);
                 app.addJson("gameidx", gameidx);
-                app.send(com.RA_Result);
+                app.send(Def.CMD_MY_MATCH_RESULT_INFO);
                 return;
             }
             else
@@ -1479,7 +1479,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //리그경기결과 받기
-        else if (code == com.RA_Result)
+        else if (code == Def.CMD_MY_MATCH_RESULT_INFO)
         {
             // Every list the result view uses is cleared first, so nothing from an earlier match
             // stays.
@@ -1543,8 +1543,8 @@ public class AppDelegate : MonoBehaviour
             }
             
 
-            // addPlayer gives full profiles here, unlike the stats-only lineups in SC_Info and
-            // RA_Info.
+            // addPlayer gives full profiles here, unlike the stats-only lineups in
+            // CMD_OTHER_MATCH_DATA and CMD_MY_MATCH_DATA.
             PlayerInfo[] items = addPlayer("homelist", data);
             for (int i = 0; i < items.Length;i++ )
             {
@@ -1664,17 +1664,17 @@ public class AppDelegate : MonoBehaviour
             
         }
         //경기 재계산을 하라고 명령함.
-        else if (code == com.RA_Refresh)
+        else if (code == Def.CMD_MY_MATCH_RESULT)
         {
-            // The server asks for the result to be fetched again, so RA_Result is sent for the
-            // same game index.
+            // The server asks for the result to be fetched again, so CMD_MY_MATCH_RESULT_INFO is
+            // sent for the same game index.
             int gameidx = GALLERIO.getJsonInt("gameidx", data);
-            app.defaultJsonHeader(com.RA_Result);
+            app.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT_INFO);
             app.addJson("gameidx", gameidx);
-            app.send(com.RA_Result);
+            app.send(Def.CMD_MY_MATCH_RESULT_INFO);
         }
         //캐시 종류
-        else if (code == com.ST_Info)
+        else if (code == Def.CMD_SHOP_LIST)
         {
             // The shop list is rebuilt and the selection cleared, so a stale item cannot be
             // bought.
@@ -1718,7 +1718,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //캐시구입하기
-        else if (code == com.ST_Buy)
+        else if (code == Def.CMD_SHOP_BUY_CASH)
         {
             // The purchase reply adds gold to money and cash to cash.
             ShopMgr.Instance.selectInfo = null;
@@ -1730,7 +1730,7 @@ public class AppDelegate : MonoBehaviour
         }
 
         //캐시 구매했는지 확인하기
-		else if (code == com.ST_Back) 
+		else if (code == Def.CMD_SHOP_BUY_GOLD) 
 		{
 			// Any error of 1 or more shows the message and stops, so no balance changes.
 			if (error >= 1) 
@@ -1748,7 +1748,7 @@ public class AppDelegate : MonoBehaviour
             user.nMoney += GALLERIO.getJsonInt("count_gold", data);
 			user.nCash += GALLERIO.getJsonInt("count_cash", data);
 		}
-        else if (code == com.GROUND_BUY)
+        else if (code == Def.CMD_SHOP_BUY_GROUND)
         {
             // Sets the ground level from the server and adds any gold or cash included in the
             // reply.
@@ -1761,7 +1761,7 @@ public class AppDelegate : MonoBehaviour
 
 
         //내팀정보【History】
-        else if (code == com.History_Info)
+        else if (code == Def.CMD_TEAM_INFO)
         {
             // Created once, then reset with init on every reply before the new values are filled
             // in.
@@ -1795,7 +1795,7 @@ public class AppDelegate : MonoBehaviour
         }
          
         //내팀선수리스트【History】
-        else if (code == com.History_list)
+        else if (code == Def.CMD_TEAM_PLAYER_LIST)
         {
             // The team's player list is replaced as a whole; it is kept apart from arrPlayerList.
             arrTeamPlayerList.Clear();
@@ -1811,12 +1811,12 @@ public class AppDelegate : MonoBehaviour
         }
 
         //자신팀랭킹정보, 자신2팀
-        else if (code == com.Rank_user)
+        else if (code == Def.CMD_RANK_LIST)
         {
             //리스트정보
             RankInfo item = null;
            
-            // arrRankList is shared with VS_Info, so it holds whichever ranking arrived last.
+            // arrRankList is shared with CMD_VS_RANK, so it holds whichever ranking arrived last.
             // Widgets are destroyed only where one was created.
             if (arrRankList.Count > 0)
             {
@@ -1847,18 +1847,18 @@ public class AppDelegate : MonoBehaviour
             }
         }
         //튜토리얼 끝났다구
-        else if(code == com.Tutorial_finish)
+        else if(code == Def.CMD_TUTORIAL_COMPLETE)
         {
             Tutorial.Instance.bTutorialComplete = true;
         }
 
         //대전방식【PVP】
-        else if (code == com.VS_Info)
+        else if (code == Def.CMD_VS_RANK)
         {
             //리스트정보
             RankInfo item = null;
            
-            // Same clearing as Rank_user, because both rankings share arrRankList.
+            // Same clearing as CMD_RANK_LIST, because both rankings share arrRankList.
             if (app.arrRankList.Count > 0)
             {
                 for (int i = app.arrRankList.Count, j = 0; j < i; j++)
@@ -1885,14 +1885,14 @@ public class AppDelegate : MonoBehaviour
                 item._teamidx = GALLERIO.getJsonArrayInt("teamidx", i);
                 arrRankList.Add(item);
             }
-            // The user's own PvP tally is cached here; VS_Load_result displays it and updates it
+            // The user's own PvP tally is cached here; CMD_VS_RESULT displays it and updates it
             // after a match.
             user.nVsCount = GALLERIO.getJsonInt("vs", data);
             user.nVsWin = GALLERIO.getJsonInt("vs_win", data);
             user.nVsDraw = GALLERIO.getJsonInt("vs_draw", data);
             user.nVsLose = GALLERIO.getJsonInt("vs_lose", data);
         }
-        else if (code == com.VS_PlayerList)
+        else if (code == Def.CMD_VS_SEARCH)
         {
             // Any nonzero error stops here, before the previous lineups are cleared.
             if (error != 0)
@@ -1931,7 +1931,7 @@ public class AppDelegate : MonoBehaviour
             }
 
         }
-        else if (code == com.VS_Load_result)
+        else if (code == Def.CMD_VS_RESULT)
         {
             //몇초후 이리로 돌아옴.
             //돌아왔다는 것은 준비가 끝났다는 것.    
@@ -1952,8 +1952,8 @@ public class AppDelegate : MonoBehaviour
             mv.lb_h_name.text = user.strTeam;
             mv.lb_a_name.text = matchResultInfo.strAway;
 
-            // Same rank-label rule as RA_Result, except the local user's index is compared instead
-            // of the home index.
+            // Same rank-label rule as CMD_MY_MATCH_RESULT_INFO, except the local user's index is
+            // compared instead of the home index.
             if (app.m_iMyID == GALLERIO.getJsonInt("vs_rank_user1", data))
             {
 
@@ -2052,7 +2052,7 @@ public class AppDelegate : MonoBehaviour
                 }
 
                 // The end view shows the user's updated record next to the opponent's record as
-                // received in VS_PlayerList.
+                // received in CMD_VS_SEARCH.
                 mv = MatchMgr.Instance.child_end.GetComponent<MatchResultViewInfo>();
                 mv.lb_h_record.text = user.nVsWin + app.localStr("승") + " " + user.nVsDraw + app.localStr("무") + " " + user.nVsLose + app.localStr("패");
                 mv.lb_a_record.text = matchResultInfo.vs_win + app.localStr("승") + " " + matchResultInfo.vs_draw + app.localStr("무") + " " + matchResultInfo.vs_lose + app.localStr("패");

@@ -8,8 +8,8 @@ public class CloseClick : MonoBehaviour {
         MatchMgr.Instance.bStart = false;
         SoundManager.Instance.PlayBGM("bgm");
 
-        AppDelegate.Instance.defaultJsonHeader(5);
-        AppDelegate.Instance.send(5, new m_ReturnCB(result), true);
+        AppDelegate.Instance.defaultJsonHeader(Def.CMD_USER_PLAYER_LIST);
+        AppDelegate.Instance.send(Def.CMD_USER_PLAYER_LIST, new m_ReturnCB(result), true);
     }
 
     void result()

@@ -12,15 +12,15 @@ public class ContentGiftClick : MonoBehaviour {
 
         if (newsItem.info_select._type == 2) {
 
-            app.defaultJsonHeader(12);
+            app.defaultJsonHeader(Def.CMD_NEWS_GIFT_MONEY);
             app.addJson("newsidx", newsItem.info_select._idx);
-            app.send(Protocol.NEWS_GIFT_READ, null, true);
+            app.send(Def.CMD_NEWS_GIFT_MONEY, null, true);
         }
 
         else {
-            app.defaultJsonHeader(15);
+            app.defaultJsonHeader(Def.CMD_NEWS_GIFT_CASH);
             app.addJson("newsidx", newsItem.info_select._idx);
-            app.send(Protocol.NEWS_REWARD_READ, null, true);
+            app.send(Def.CMD_NEWS_GIFT_CASH, null, true);
         }
 
     }

@@ -10,10 +10,10 @@ public class ContentMatchClick : MonoBehaviour {
         NewsItem newsItem = NewsItem.Instance;
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(14);
+        app.defaultJsonHeader(Def.CMD_NEWS_MATCH);
         app.addJson("newsidx", newsItem.info_select._idx);
         app.addJson("gameidx", newsItem.info_select._count); // 경기 idx
-        app.send(Protocol.NEWS_MATCH_READ, null, true);
+        app.send(Def.CMD_NEWS_MATCH, null, true);
     }
 
     void showMatch() {

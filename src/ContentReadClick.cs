@@ -7,8 +7,8 @@ public class ContentReadClick : MonoBehaviour {
         NewsItem newsItem = NewsItem.Instance;
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(11);
+        app.defaultJsonHeader(Def.CMD_NEWS_READ);
         app.addJson("newsidx", newsItem.info_select._idx);
-        app.send(Protocol.NEWS_READ, null, true);
+        app.send(Def.CMD_NEWS_READ, null, true);
     }
 }

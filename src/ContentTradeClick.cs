@@ -13,8 +13,8 @@ public class ContentTradeClick : MonoBehaviour {
         NewsItem newsItem = NewsItem.Instance;
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(13);
+        app.defaultJsonHeader(Def.CMD_NEWS_TRADE);
         app.addJson("newsidx", newsItem.info_select._idx);
-        app.send(Protocol.NEWS_TRADE_READ, null, true);
+        app.send(Def.CMD_NEWS_TRADE, null, true);
     }
 }

@@ -9,11 +9,11 @@ public class ContractConfirmClick : MonoBehaviour {
 
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(51);
+        app.defaultJsonHeader(Def.CMD_PLAYER_CONTRACT);
         app.addJson("playeridx", TeamMgr.Instance._info._idx);
         app.addJson("contract", 1);
         app.addJson("price", TeamMgr.Instance._info._stat.getRenewContractMoney());
-        app.send(Protocol.PLAYER_UPDATE, new m_ReturnCB(changeContract), true);
+        app.send(Def.CMD_PLAYER_CONTRACT, new m_ReturnCB(changeContract), true);
     }
 
     void changeContract() {

@@ -6,9 +6,9 @@ public class ExpireConfirmClick : MonoBehaviour {
 	void OnClick()
 	{
 		AppDelegate app = AppDelegate.Instance;
-		app.defaultJsonHeader( 52 );
+		app.defaultJsonHeader( Def.CMD_PLAYER_EXPIRE );
 		app.addJson( "playeridx", TeamMgr.Instance._info._idx );
-		app.send( 52, new m_ReturnCB( expirePlayer ), true );
+		app.send( Def.CMD_PLAYER_EXPIRE, new m_ReturnCB( expirePlayer ), true );
 	}
 
 	void expirePlayer()

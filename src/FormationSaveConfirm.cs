@@ -10,7 +10,7 @@ public class FormationSaveConfirm : MonoBehaviour
 	{
 		fmgr = FormationMgr.Instance;
 		app = AppDelegate.Instance;
-		app.defaultJsonHeader( 60 );
+		app.defaultJsonHeader( Def.CMD_FORMATION_SAVE );
 		app.addJson( "formation", fmgr.nTempFormationIdx );
 		for( int i=0; i<fmgr.arrFormationList.Count; i++ )
 		{
@@ -21,7 +21,7 @@ public class FormationSaveConfirm : MonoBehaviour
 				app.addJson( "playeridx" + finfo._info._formation.ToString(), finfo._info._idx );
 			}
 		}
-		app.send( 60, applySaveData, true );
+		app.send( Def.CMD_FORMATION_SAVE, applySaveData, true );
 	}
 	
 	void applySaveData()

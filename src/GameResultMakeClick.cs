@@ -10,8 +10,8 @@ public class GameResultMakeClick : MonoBehaviour {
     void OnClick() {
 
         app = AppDelegate.Instance;
-        app.defaultJsonHeader(70);
-        app.send(Protocol.GAME_RESULT, new m_ReturnCB(showResult), true);
+        app.defaultJsonHeader(Def.CMD_OTHER_MATCH_DATA);
+        app.send(Def.CMD_OTHER_MATCH_DATA, new m_ReturnCB(showResult), true);
     }
 
     /// <summary>

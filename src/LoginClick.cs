@@ -19,9 +19,9 @@ public class LoginClick : MonoBehaviour {
 
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(1);
+        app.defaultJsonHeader(Def.CMD_LOGIN);
         app.addJson("id", lbId.text);
         app.addJson("pw", lbPw.text);
-        app.send(Protocol.LOGIN, null, true);
+        app.send(Def.CMD_LOGIN, null, true);
     }
 }

@@ -45,14 +45,14 @@ public class LoginCreateClick : MonoBehaviour {
         PlayerPrefs.SetString("userId", strId);
         PlayerPrefs.SetString("userPw", PlayerPrefs.GetInt("saveIDPW") == 1 ? strPw : "");
         
-        app.defaultJsonHeader(2);
+        app.defaultJsonHeader(Def.CMD_REGISTER);
         app.addJson("id", strId);
         app.addJson("pw", strPw);
 
         app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
         app.addJson("model", JWNetworkBrg.GetInstance().getDeviceName());
 
-        app.send(Protocol.REGISTER, null, true);
+        app.send(Def.CMD_REGISTER, null, true);
     }
 
     public void labelClean()

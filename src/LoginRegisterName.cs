@@ -36,11 +36,11 @@ public class LoginRegisterName : MonoBehaviour {
             return;
         }
 
-        app.defaultJsonHeader(3);
+        app.defaultJsonHeader(Def.CMD_REGISTER_NAME);
         app.addJson("name", strName);
         app.addJson("team", strTeam);
         app.addJson("teamcolor", UserInfo.Instance.nTeamColor);
-        app.send(Protocol.INFO, null, true);
+        app.send(Def.CMD_REGISTER_NAME, null, true);
     }
 
     public void labelClean()

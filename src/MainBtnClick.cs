@@ -54,8 +54,8 @@ public class MainBtnClick : MonoBehaviour {
 
         else if (panel == PanelMgr.Instance.p_shop) {
 
-            app.defaultJsonHeader(80);
-            app.send(Protocol.SHOP, null, true);
+            app.defaultJsonHeader(Def.CMD_SHOP_LIST);
+            app.send(Def.CMD_SHOP_LIST, null, true);
         }
 
         else if (panel == PanelMgr.Instance.p_scout) {

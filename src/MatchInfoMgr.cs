@@ -8,8 +8,8 @@ public class MatchInfoMgr : MonoBehaviour {
 	
 	void OnEnable () {
 		AppDelegate app = AppDelegate.Instance;
-		app.defaultJsonHeader(40);
-		app.send(40, showUI, true);
+		app.defaultJsonHeader(Def.CMD_LEAGUE_SCHEDULE);
+		app.send(Def.CMD_LEAGUE_SCHEDULE, showUI, true);
 	}
 	
 	void OnDisable () {

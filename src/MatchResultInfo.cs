@@ -114,7 +114,7 @@ public class MatchResultInfo
 		
 		if(GAME_MODE==1)
 		{
-			du.defaultJsonHeader(73);
+			du.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT);
 			du.addJson("gameidx", nGameIdx);
 			du.addJson("home", nHomeNum);
 			du.addJson("away", nAwayNum);
@@ -125,7 +125,7 @@ public class MatchResultInfo
 		}
 		else if(GAME_MODE==2)
 		{
-			du.defaultJsonHeader(71);
+			du.defaultJsonHeader(Def.CMD_OTHER_MATCH_RESULT);
 			du.addJson("gameidx", nGameIdx);
 			du.addJson("home", nHomeidx);
 			du.addJson("away", nAwayidx);
@@ -134,7 +134,7 @@ public class MatchResultInfo
 		}
 		else if(GAME_MODE==3)
 		{
-			du.defaultJsonHeader(122);
+			du.defaultJsonHeader(Def.CMD_VS_RESULT);
 			du.addJson("homeidx", nHomeidx);
 			du.addJson("awayidx", nAwayidx);
 			du.addJson("hgoal", nResultHGoal);
@@ -167,15 +167,15 @@ public class MatchResultInfo
 		
 		if(GAME_MODE==1)
 		{
-			du.send(73, null, true);
+			du.send(Def.CMD_MY_MATCH_RESULT, null, true);
 		}
 		else if(GAME_MODE==2)
 		{
-			du.send(71, null, true);
+			du.send(Def.CMD_OTHER_MATCH_RESULT, null, true);
 		}
 		else if(GAME_MODE==3)
 		{
-			du.send(122, null, true);
+			du.send(Def.CMD_VS_RESULT, null, true);
 			listGoal = new List<int>(listVsGoal);
 			listGoal_away = new List<int>(listVsGoal_away);
 		}

@@ -25,8 +25,8 @@ public class MenuBtnClick : MonoBehaviour {
             // 오른쪽 240만큼 이동
             now_position.x = after_X;
 
-            AppDelegate.Instance.defaultJsonHeader(111);
-            AppDelegate.Instance.send(Protocol.MONEY_INFO, null, false);
+            AppDelegate.Instance.defaultJsonHeader(Def.CMD_SEASON_TIME);
+            AppDelegate.Instance.send(Def.CMD_SEASON_TIME, null, false);
 
         } else {
 

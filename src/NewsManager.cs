@@ -23,8 +23,8 @@ public class NewsManager : MonoBehaviour {
 
     void OnEnable() {
 
-        app.defaultJsonHeader(10);
-        app.send(Protocol.NEWS_LIST, new m_ReturnCB(showListView), true);
+        app.defaultJsonHeader(Def.CMD_NEWS_LIST);
+        app.send(Def.CMD_NEWS_LIST, new m_ReturnCB(showListView), true);
     }
 
     void OnDisable() {

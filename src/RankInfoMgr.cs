@@ -7,8 +7,8 @@ public class RankInfoMgr : MonoBehaviour {
 
     void OnEnable() {
         AppDelegate app = AppDelegate.Instance;
-        app.defaultJsonHeader(90);
-        app.send(90, delegate {
+        app.defaultJsonHeader(Def.CMD_RANK_LIST);
+        app.send(Def.CMD_RANK_LIST, delegate {
             showUI();
         }, true);
     }

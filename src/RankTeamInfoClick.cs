@@ -7,9 +7,9 @@ public class RankTeamInfoClick : MonoBehaviour {
     void OnClick() {
         AppDelegate app = AppDelegate.Instance;
         
-        app.defaultJsonHeader(7);  // GET_PLAYER_TEAM
+        app.defaultJsonHeader(Def.CMD_TEAM_INFO);  // GET_PLAYER_TEAM
         app.addJson("teamidx", teamidx);
-        app.send(7, delegate {
+        app.send(Def.CMD_TEAM_INFO, delegate {
             showTeamInfo();
         }, true);
     }

@@ -21,9 +21,9 @@ public class ScoutClick : MonoBehaviour {
 		else {
 			AppDelegate app = AppDelegate.Instance;
 			
-			app.defaultJsonHeader(32);  // SET_SCOUT
+			app.defaultJsonHeader(Def.CMD_SCOUT_M_SCOUT);  // SET_SCOUT
 			app.addJson("location", UserInfo.Instance.nScout_Location);
-			app.send(32, null, true);
+			app.send(Def.CMD_SCOUT_M_SCOUT, null, true);
 		}
 	}
 }

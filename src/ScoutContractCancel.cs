@@ -12,9 +12,9 @@ public class ScoutContractCancel : MonoBehaviour {
 
 		AppDelegate app = AppDelegate.Instance;
 	    	
-		app.defaultJsonHeader(34);
+		app.defaultJsonHeader(Def.CMD_SCOUT_CANCEL);
 		app.addJson("type", mgr.nScoutType);
-		app.send(34, null, true);
+		app.send(Def.CMD_SCOUT_CANCEL, null, true);
 
 		if(!Tutorial.Instance.bTutorialComplete) Tutorial.Instance.show(46, null);
     }

@@ -13,10 +13,10 @@ public class ScoutContractConfirm : MonoBehaviour {
 
 		AppDelegate app = AppDelegate.Instance;
 	    	
-		app.defaultJsonHeader(35);
+		app.defaultJsonHeader(Def.CMD_SCOUT_COMPLETE);
 		app.addJson("type", mgr.nScoutType);
 		app.addJson("money", AppDelegate.Instance.scount_info._stat.getRenewContractMoney());
-		app.send(35, result, true);
+		app.send(Def.CMD_SCOUT_COMPLETE, result, true);
     }
 
     void result() {

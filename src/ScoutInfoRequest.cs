@@ -18,8 +18,8 @@ public class ScoutInfoRequest : MonoBehaviour
     void OnEnable()
     {
         AppDelegate app = AppDelegate.Instance;
-        app.defaultJsonHeader(30);
-        app.send(30, new m_ReturnCB(showScoutUI), true);
+        app.defaultJsonHeader(Def.CMD_SCOUT_INFO);
+        app.send(Def.CMD_SCOUT_INFO, new m_ReturnCB(showScoutUI), true);
     }
 
     void OnDisable()

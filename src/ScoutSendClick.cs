@@ -6,10 +6,10 @@ public class ScoutSendClick : MonoBehaviour {
 
 	void OnClick()
     {
-        AppDelegate.Instance.defaultJsonHeader(31);
+        AppDelegate.Instance.defaultJsonHeader(Def.CMD_SCOUT_SEND);
         AppDelegate.Instance.addJson("money", FeeInfo.M_SCOUT);
         AppDelegate.Instance.addJson("location", ScoutMgr.Instance.nSelectContinent);
-        AppDelegate.Instance.send(31, null, true);
+        AppDelegate.Instance.send(Def.CMD_SCOUT_SEND, null, true);
 
         panel_popup_m.SetActive(false);
     }

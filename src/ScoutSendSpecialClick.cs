@@ -6,7 +6,7 @@ public class ScoutSendSpecialClick : MonoBehaviour {
 
     void OnClick()
     {
-        AppDelegate.Instance.defaultJsonHeader(33);
+        AppDelegate.Instance.defaultJsonHeader(Def.CMD_SCOUT_C_SCOUT);
         if (Tutorial.Instance.bTutorialComplete == false)
         {
             AppDelegate.Instance.addJson("cash", 0);
@@ -18,7 +18,7 @@ public class ScoutSendSpecialClick : MonoBehaviour {
         }
         
         AppDelegate.Instance.addJson("location", ScoutMgr.Instance.nSelectContinent);
-        AppDelegate.Instance.send(33, null, true);
+        AppDelegate.Instance.send(Def.CMD_SCOUT_C_SCOUT, null, true);
 
         panel_popup_c.SetActive(false);
     }

@@ -14,7 +14,7 @@ public class SearchClick : MonoBehaviour {
     void OnClick() {
         TradeMgr mgr = TradeMgr.Instance;
 
-        app.defaultJsonHeader(21);
+        app.defaultJsonHeader(Def.CMD_TRADE_BUY_FILTER);
         mgr.nFilterPage = 1;
         app.addJson("page", mgr.nFilterPage);
         app.addJson("order", mgr.bFilterOrder?1:0);
@@ -23,7 +23,7 @@ public class SearchClick : MonoBehaviour {
         app.addJson("age", mgr.nFilterAge);
         app.addJson("day", mgr.nFilterDay);
         app.addJson("price", mgr.nFilterPrice);
-        app.send(21, delegate {
+        app.send(Def.CMD_TRADE_BUY_FILTER, delegate {
             showList();
         }, true);
     }
@@ -32,7 +32,7 @@ public class SearchClick : MonoBehaviour {
         app = AppDelegate.Instance;
         TradeMgr mgr = TradeMgr.Instance;
 
-        app.defaultJsonHeader(21);
+        app.defaultJsonHeader(Def.CMD_TRADE_BUY_FILTER);
         mgr.nFilterPage = 1;
         app.addJson("page", mgr.nFilterPage);
         app.addJson("order", mgr.bFilterOrder?1:0);
@@ -41,7 +41,7 @@ public class SearchClick : MonoBehaviour {
         app.addJson("age", mgr.nFilterAge);
         app.addJson("day", mgr.nFilterDay);
         app.addJson("price", mgr.nFilterPrice);
-        app.send(21, delegate {
+        app.send(Def.CMD_TRADE_BUY_FILTER, delegate {
             showList();
         }, true);
     }

@@ -15,7 +15,7 @@ public class SearchMoreClick : MonoBehaviour {
         app = AppDelegate.Instance;
         TradeMgr mgr = TradeMgr.Instance;
 
-        app.defaultJsonHeader(21);
+        app.defaultJsonHeader(Def.CMD_TRADE_BUY_FILTER);
         mgr.nFilterPage++;
         app.addJson("page", mgr.nFilterPage);
         app.addJson("order", mgr.bFilterOrder?1:0);
@@ -24,7 +24,7 @@ public class SearchMoreClick : MonoBehaviour {
         app.addJson("age", mgr.nFilterAge);
         app.addJson("day", mgr.nFilterDay);
         app.addJson("price", mgr.nFilterPrice);
-        app.send(21, delegate {
+        app.send(Def.CMD_TRADE_BUY_FILTER, delegate {
             showList();
         }, true);
     }

@@ -11,10 +11,10 @@ public class ShopItemBuy : MonoBehaviour {
 
         if(info._idx >= 2000 && info._idx < 3000) {
             // TB_Item_Rate
-            app.defaultJsonHeader(82);
+            app.defaultJsonHeader(Def.CMD_SHOP_BUY_GOLD);
             app.addJson("itemidx", info._idx);
             app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
-            app.send(82, null, true);
+            app.send(Def.CMD_SHOP_BUY_GOLD, null, true);
         }
         else {
             JWBillingBrg.GetInstance().inAppPurchase(info._billcode, delegate(int nResult) {
@@ -34,16 +34,16 @@ public class ShopItemBuy : MonoBehaviour {
 
         if(info._idx >= 1000 && info._idx < 2000) {
             // TB_Item
-            app.defaultJsonHeader(81);
+            app.defaultJsonHeader(Def.CMD_SHOP_BUY_CASH);
             app.addJson("itemidx", info._idx);
             app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
-            app.send(81, null, true);
+            app.send(Def.CMD_SHOP_BUY_CASH, null, true);
         }
         else {
-            app.defaultJsonHeader(83);
+            app.defaultJsonHeader(Def.CMD_SHOP_BUY_GROUND);
             app.addJson("itemidx", info._idx);
             app.addJson("phone", JWNetworkBrg.GetInstance().getPhoneNum());
-            app.send(83, null, true);
+            app.send(Def.CMD_SHOP_BUY_GROUND, null, true);
         }
     }
 }

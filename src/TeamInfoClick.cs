@@ -9,9 +9,9 @@ public class TeamInfoClick : MonoBehaviour {
     void OnClick() {
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(7);
+        app.defaultJsonHeader(Def.CMD_TEAM_INFO);
         app.addJson("teamidx", app.m_iMyID);
-        app.send(Protocol.TEAM_INFO, new m_ReturnCB(showTeamInfo), true);
+        app.send(Def.CMD_TEAM_INFO, new m_ReturnCB(showTeamInfo), true);
     }
 
     void showTeamInfo() {

@@ -9,8 +9,8 @@ public class TeamInfoMgr : MonoBehaviour {
 	
 	void OnEnable () {
 		AppDelegate app = AppDelegate.Instance;
-		app.defaultJsonHeader(41);	// get Team Info 
-		app.send(41, showUI, true);
+		app.defaultJsonHeader(Def.CMD_LEAGUE_INFO);	// get Team Info 
+		app.send(Def.CMD_LEAGUE_INFO, showUI, true);
 		
 		LeagueMgr.Instance.panel_teaminfo.SetActive(true);
 		LeagueMgr.Instance.panel_matchinfo.SetActive(false);

@@ -33,9 +33,9 @@ public class TeamPlayerClick : MonoBehaviour {
 
     void OnClick()
     {
-        app.defaultJsonHeader(9);
+        app.defaultJsonHeader(Def.CMD_TEAM_PLAYER_LIST);
         app.addJson("teamidx", app.teamHistoryInfo.nTeamIdx);
-        app.send(9, showTable, true);
+        app.send(Def.CMD_TEAM_PLAYER_LIST, showTable, true);
     }
 
     void showTable()

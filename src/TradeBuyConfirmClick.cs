@@ -9,10 +9,10 @@ public class TradeBuyConfirmClick : MonoBehaviour {
 		trade_mgr.Panel_confirm_buy.SetActive(false);
 
 		AppDelegate app = AppDelegate.Instance;
-		app.defaultJsonHeader(23);	// Trade In
+		app.defaultJsonHeader(Def.CMD_TRADE_BUY);	// Trade In
 		app.addJson("idx", trade_mgr._info._idx);
 		app.addJson("money", trade_mgr._info._money);
 		app.addJson("cash", trade_mgr._info._cash);
-		app.send(23, null, true);
+		app.send(Def.CMD_TRADE_BUY, null, true);
 	}
 }

@@ -10,9 +10,9 @@ public class TradeInSelClick : MonoBehaviour {
 		trade_mgr._info = _info;
 		
 		AppDelegate app = AppDelegate.Instance;
-		app.defaultJsonHeader(24);	// Trade In
+		app.defaultJsonHeader(Def.CMD_TRADE_DETAIL_INFO);	// Trade In
 		app.addJson("playeridx", trade_mgr._info._idx);	//선수 인덱스
-		app.send(24, showPlayerInfo, true);
+		app.send(Def.CMD_TRADE_DETAIL_INFO, showPlayerInfo, true);
 	}
 	
 	void showPlayerInfo() {

@@ -9,10 +9,10 @@ public class TradeSellConfirmClick : MonoBehaviour {
         trade_mgr.Panel_confirm_sell.SetActive(false);
 
         AppDelegate app = AppDelegate.Instance;
-        app.defaultJsonHeader(20);
+        app.defaultJsonHeader(Def.CMD_TRADE_SELL);
         app.addJson("idx", trade_mgr._info._idx);
         app.addJson("cash", FeeInfo.C_MARKET);
         app.addJson("price", lb_price.text);
-        app.send(20, null, true);
+        app.send(Def.CMD_TRADE_SELL, null, true);
     }
 }

@@ -175,8 +175,8 @@ public class Tutorial : MonoBehaviour {
         else if (num == 47)
         {
             AppDelegate app = AppDelegate.Instance;
-            app.defaultJsonHeader(110);
-            app.send(110, null, true);
+            app.defaultJsonHeader(Def.CMD_TUTORIAL_COMPLETE);
+            app.send(Def.CMD_TUTORIAL_COMPLETE, null, true);
             hide();
         }
     }

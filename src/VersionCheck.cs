@@ -11,8 +11,8 @@ public class VersionCheck : MonoBehaviour {
 
         AppDelegate app = AppDelegate.Instance;
 
-        app.defaultJsonHeader(100);
-        app.send(Protocol.UPDATE, null, true);
+        app.defaultJsonHeader(Def.CMD_VERSION);
+        app.send(Def.CMD_VERSION, null, true);
 
     }
 }

@@ -11,8 +11,8 @@ public class VsInfoMgr : MonoBehaviour {
 	{
 		AppDelegate delegate2 = AppDelegate.Instance;
 		
-		delegate2.defaultJsonHeader(120);
-		delegate2.send(120, showUI, true);
+		delegate2.defaultJsonHeader(Def.CMD_VS_RANK);
+		delegate2.send(Def.CMD_VS_RANK, showUI, true);
 	}
 
 	void showUI()

@@ -6,8 +6,8 @@ public class VsSearchClick : MonoBehaviour {
     void OnClick()
     {
         AppDelegate delegate2 = AppDelegate.Instance;
-        delegate2.defaultJsonHeader(121);
-        delegate2.send(121, showUI, true);
+        delegate2.defaultJsonHeader(Def.CMD_VS_SEARCH);
+        delegate2.send(Def.CMD_VS_SEARCH, showUI, true);
     }
 
     void showUI()
