@@ -31,7 +31,7 @@ public class AbilityCompareViewInfo : MonoBehaviour {
         for (int i = 0; i < len; i++)
         {
             PlayerInfo info = fmgr.arrPlayerTempList[i];
-            if (info._formation != 0)    // 0 is reserved
+            if (info._formation != Formation.FOR_NONE)    // 0 is reserved
             {
 
                 if (info._formation == 1)
@@ -66,7 +66,7 @@ public class AbilityCompareViewInfo : MonoBehaviour {
         for (int i = 0; i < len; i++)
         {
             PlayerInfo info = fmgr.arrPlayerTempList[i];
-            if (info._formation != 0)    // 0 is reserved
+            if (info._formation != Formation.FOR_NONE)    // 0 is reserved
             {
 
                 if (info._formation == 1)
@@ -93,7 +93,7 @@ public class AbilityCompareViewInfo : MonoBehaviour {
 		
 		for (int i = 0; i < len; i++) {
             PlayerInfo pInfo2 = fmgr.arrPlayerTempList[i];
-			if(pInfo2._formation != 0) {	// 0 is reserved
+			if(pInfo2._formation != Formation.FOR_NONE) {	// 0 is reserved
 
                 if(pInfo2._formation == 1) {	// GK
 					if(formationidx == pInfo2._formation) {

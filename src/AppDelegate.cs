@@ -231,7 +231,7 @@ public class AppDelegate : MonoBehaviour
     /// <summary>
     /// Must be called first for every request. It empties hashWeb, so anything added for an earlier
     /// request is lost, and then writes the common fields: command code, error 0, user index,
-    /// identifier, login time, language and a fixed protocol value of 2.
+    /// identifier, login time, language and the client version.
     /// </summary>
     public void defaultJsonHeader(int CMD_TYPE)
     {
@@ -242,7 +242,7 @@ public class AppDelegate : MonoBehaviour
         hashWeb.Add("identifier", APP_IDENTIFIER);
         hashWeb.Add("logintime", m_strLoginTime);
         hashWeb.Add("lang",nLang);
-        hashWeb.Add("ver",2);
+        hashWeb.Add("ver",APP.VERSION);
 
     }
 
@@ -313,7 +313,7 @@ public class AppDelegate : MonoBehaviour
         int error = GALLERIO.getJsonInt("error", data);
 
         // Error 1000 stops all handling with a reconnect message; the callback does not run.
-        if (error == 1000)
+        if (error == Def.LOGIN_ERROR_AGAIN)
         {
 			app.showPopupToast("Error. Please reconnect.", 2.5f);
             return;
@@ -351,7 +351,7 @@ public class AppDelegate : MonoBehaviour
             //로그인 정보 일치 0:아이디불일치/1:정상/2:비밀번호불일치/ 
             int loginstate = GALLERIO.getJsonInt("loginstate", data);
 
-            if (loginstate == 1)
+            if (loginstate == Def.LOGIN_SUCCESS)
             {
                 // Login panel is destroyed only on success; on failure it stays for another
                 // attempt.
@@ -379,11 +379,11 @@ public class AppDelegate : MonoBehaviour
                 // roster (code 5), whose reply shows the main panel.
                 app.send(Def.CMD_USER_INFO);
             }
-            else if (loginstate == 0)
+            else if (loginstate == Def.LOGIN_FAIL_ID)
             {
                 showPopupToast(localStr("아이디가 일치하지 않습니다."), 2.5f);
             }
-            else if (loginstate == 2)
+            else if (loginstate == Def.LOGIN_FAIL_PW)
             {
                 showPopupToast(localStr("비밀번호가 일치하지 않습니다."), 2.5f);
             }
@@ -2191,27 +2191,27 @@ public class AppDelegate : MonoBehaviour
 	{
 			if(strLang.Equals("한국어"))
 			{
-				nLang= 1;
+				nLang= Def.LANG_KR;
 			}
 			else if(strLang.Equals("English"))
 			{
-				nLang = 2;
+				nLang = Def.LANG_EN;
 			}
 			else if(strLang.Equals("日本語"))
 			{
-				nLang = 3;
+				nLang = Def.LANG_JP;
 			}
 			else if(strLang.Equals("Português"))
 			{
-				nLang = 4;
+				nLang = Def.LANG_PO;
 			}
 			else if(strLang.Equals("Español"))
 			{
-				nLang = 5;
+				nLang = Def.LANG_ES;
 			}
 			else if(strLang.Equals("Français"))
 			{
-				nLang = 6;
+				nLang = Def.LANG_FR;
 			}
 			else if(strLang.Equals("Deutsch"))
 			{
@@ -2219,7 +2219,7 @@ public class AppDelegate : MonoBehaviour
 			}
 			else //Default : English
 			{
-				nLang = 2;
+				nLang = Def.LANG_EN;
 			}
 	}
 }

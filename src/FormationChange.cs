@@ -18,8 +18,8 @@ public class FormationChange : MonoBehaviour
 			if( fmgr.selectFormationInfo._info._idx == _info._idx )
 			{
 				fmgr._info._formation = fmgr.selectFormationInfo._info._formation;
-				_info._formation = 0;
-				fmgr.selectFormationInfo._info._formation = 0;
+				_info._formation = Formation.FOR_NONE;
+				fmgr.selectFormationInfo._info._formation = Formation.FOR_NONE;
 				fmgr.arrFormationList[i]._info = fmgr._info;
 				break;
 			}

@@ -15,7 +15,7 @@ public class FormationSaveConfirm : MonoBehaviour
 		for( int i=0; i<fmgr.arrFormationList.Count; i++ )
 		{
 			finfo = fmgr.arrFormationList[i];
-			if( finfo._info._formation != 0 )
+			if( finfo._info._formation != Formation.FOR_NONE )
 			{
 				app.addJson( "num" + finfo._info._formation.ToString(), finfo._info._formation );
 				app.addJson( "playeridx" + finfo._info._formation.ToString(), finfo._info._idx );
@@ -31,7 +31,7 @@ public class FormationSaveConfirm : MonoBehaviour
 		
 		for( int i=0; i<app.arrPlayerList.Count; i++ )
 		{
-			app.arrPlayerList[i]._formation = 0;
+			app.arrPlayerList[i]._formation = Formation.FOR_NONE;
 		}
 		for( int j=0; j<fmgr.arrFormationList.Count; j++ )
 		{

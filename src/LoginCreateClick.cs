@@ -12,7 +12,7 @@ public class LoginCreateClick : MonoBehaviour {
 
         AppDelegate app = AppDelegate.Instance;
 
-        if (app.nLang == Language.LANG_KO && !chkBox.isChecked) {
+        if (app.nLang == Def.LANG_KR && !chkBox.isChecked) {
             app.showPopupToast(app.localStr("이용약관에 동의해 주세요."), 2.5f);
             return;
         }

@@ -22,12 +22,12 @@ public class ResultTermClick : MonoBehaviour {
 		else if(nType == 6) strName = "terms";
         
         string strLang = string.Empty;
-        if(AppDelegate.Instance.nLang == 1) strLang = "text";       
-        else if(AppDelegate.Instance.nLang == 2) strLang = "text_en";       
-        else if(AppDelegate.Instance.nLang == 3) strLang = "text_jp";       
-        else if(AppDelegate.Instance.nLang == 4) strLang = "text_po";       
-        else if(AppDelegate.Instance.nLang == 5) strLang = "text_es";       
-        else if(AppDelegate.Instance.nLang == 6) strLang = "text_fr";       
+        if(AppDelegate.Instance.nLang == Def.LANG_KR) strLang = "text";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_EN) strLang = "text_en";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_JP) strLang = "text_jp";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_PO) strLang = "text_po";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_ES) strLang = "text_es";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_FR) strLang = "text_fr";       
         else strLang = "text_en";       
 
         for(int i=0; i < GALLERIO.getJsonArrayCount(strName, strData); i++) {
@@ -48,12 +48,12 @@ public class ResultTermClick : MonoBehaviour {
 		else if(nType == 6) strName = "terms";
 
         string strLang = string.Empty;
-        if(AppDelegate.Instance.nLang == 1) strLang = "text";       
-        else if(AppDelegate.Instance.nLang == 2) strLang = "text_en";       
-        else if(AppDelegate.Instance.nLang == 3) strLang = "text_jp";       
-        else if(AppDelegate.Instance.nLang == 4) strLang = "text_po";       
-        else if(AppDelegate.Instance.nLang == 5) strLang = "text_es";       
-        else if(AppDelegate.Instance.nLang == 6) strLang = "text_fr";       
+        if(AppDelegate.Instance.nLang == Def.LANG_KR) strLang = "text";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_EN) strLang = "text_en";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_JP) strLang = "text_jp";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_PO) strLang = "text_po";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_ES) strLang = "text_es";       
+        else if(AppDelegate.Instance.nLang == Def.LANG_FR) strLang = "text_fr";       
         else strLang = "text_en";       
 
         for(int i=0; i < GALLERIO.getJsonArrayCount(strName, strData); i++) {

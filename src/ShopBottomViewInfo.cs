@@ -16,12 +16,12 @@ public class ShopBottomViewInfo : MonoBehaviour {
 			lb_price.text = info._price.ToString("#,#0") + "C";
 		}
 		else{
-			if( app.APP_IDENTIFIER == 1247232336 ){
+			if( app.APP_IDENTIFIER == JWNetworkUserConfig.APPLE_IDENTIFIER ){
 				float price = info._price / 1000;
 				lb_price.text = app.localStr("(약)") + " " + price.ToString("#,#0") + "$";
 			}
 			else{
-				if( app.nLang == 1 ) {
+				if( app.nLang == Def.LANG_KR ) {
 					lb_price.text = app.localStr("(약)") + " " + info._price.ToString("#,#0") + app.localStr("원");
 				}
 				else{

@@ -70,7 +70,7 @@ public class ShowPlayerList : MonoBehaviour {
 			PlayerInfo pInfo = fmgr.arrPlayerTempList[i];
 			
 			//다른 포메이션에 배치된 선수는 제외한다
-			if (pInfo._formation != 0) {
+			if (pInfo._formation != Formation.FOR_NONE) {
 				continue;
 			}
 			

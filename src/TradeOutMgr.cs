@@ -9,7 +9,7 @@ public class TradeOutMgr : MonoBehaviour {
         int _count = app.arrPlayerList.Count;
         for(int i = 0; i < _count; i++) {
             PlayerInfo _info = app.arrPlayerList[i];
-            if(_info._formation != 0) continue;
+            if(_info._formation != Formation.FOR_NONE) continue;
 
             GameObject obj = NGUITools.AddChild(TradePanelMgr.Instance.table_out, prefab_TradeItem);
             TradeViewInfo prefab = obj.GetComponent<TradeViewInfo>();

@@ -1,7 +1,0 @@
-/*
- * Language numbers as AppDelegate.setLanguage gives them.
- */
-public class Language {
-
-	public const int LANG_KO = Def.LANG_KR;
-}
