@@ -151,7 +151,7 @@ public class AppDelegate : MonoBehaviour
                     app = new GameObject ("AppDelegate", typeof(AppDelegate)).GetComponent<AppDelegate>();
                 }
             }
-            return app as AppDelegate;
+            return app;
         }
     }
 
@@ -457,7 +457,7 @@ public class AppDelegate : MonoBehaviour
             int tuto = GALLERIO.getJsonInt("tutorial", data);
             // Any nonzero "tutorial" value counts as complete. Completion here also lifts the
             // back-key and news-filter restrictions.
-            Tutorial.Instance.bTutorialComplete = (tuto == 0 ? false : true);
+            Tutorial.Instance.bTutorialComplete = tuto != 0;
             if (Tutorial.Instance.bTutorialComplete == true)
                 Tutorial.Instance.hide();
 
@@ -549,7 +549,7 @@ public class AppDelegate : MonoBehaviour
                 item._content = GALLERIO.getJsonArrayStr("content", i);
                 item._type = GALLERIO.getJsonArrayInt("type", i);
                 item._count = GALLERIO.getJsonArrayInt("count", i);
-                item._bRead = (GALLERIO.getJsonArrayInt("read", i) > 0 ? true : false);
+                item._bRead = GALLERIO.getJsonArrayInt("read", i) > 0;
 
                 // Type-4 entries are left out until the tutorial is complete. After that, they
                 // appear on the next news reload.

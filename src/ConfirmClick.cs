@@ -22,9 +22,9 @@ public class ConfirmClick : MonoBehaviour
 
 		for (var i = 1; i < GALLERIO.getJsonArrayCount ("face_color", text); i++) {
 
-			_NEW_color.r = float.Parse (GALLERIO.getJsonArrayInt ("red", i).ToString()) / 255;
-			_NEW_color.g = float.Parse (GALLERIO.getJsonArrayInt ("green", i).ToString()) / 255;
-			_NEW_color.b = float.Parse (GALLERIO.getJsonArrayInt ("blue", i).ToString()) / 255;
+			_NEW_color.r = GALLERIO.getJsonArrayInt ("red", i) / 255f;
+			_NEW_color.g = GALLERIO.getJsonArrayInt ("green", i) / 255f;
+			_NEW_color.b = GALLERIO.getJsonArrayInt ("blue", i) / 255f;
 
 			_NEW_color.a = 1f;
 		
@@ -53,7 +53,7 @@ public class ConfirmClick : MonoBehaviour
 	{
 		var startIndex = strPart.LastIndexOf ("_");
 		strPart = strPart.Remove (0, startIndex + 1);
-		var nPart = int.Parse (strPart.ToString ());
+		var nPart = int.Parse (strPart);
 		return nPart;
 	}
 

@@ -17,9 +17,9 @@ public class FaceMgr : MonoBehaviour {
 		//color
 		GALLERIO.setJsonArray("face_color",jsonData.text);
 
-		red = float.Parse(GALLERIO.getJsonArrayInt("red",info._face._face).ToString());
-		green = 	float.Parse(GALLERIO.getJsonArrayInt("green",info._face._face).ToString());
-		blue = 	float.Parse(GALLERIO.getJsonArrayInt("blue",info._face._face).ToString());
+		red = GALLERIO.getJsonArrayInt("red",info._face._face);
+		green = 	GALLERIO.getJsonArrayInt("green",info._face._face);
+		blue = 	GALLERIO.getJsonArrayInt("blue",info._face._face);
 
 		Color color = new Color(red/255.0f, green/255.0f, blue/255.0f);
 

@@ -12,7 +12,7 @@ public class FormationDetailStatViewInfo : MonoBehaviour {
 		if(x + y == 0) {
 			scrollbar.barSize = 0.5f;
 		} else {
-			scrollbar.barSize = (float)x / (float)(x+y);
+			scrollbar.barSize = (float)x / (x+y);
 		}
 	}
 }

@@ -36,15 +36,15 @@ public class GameExplainViewInfo : MonoBehaviour {
 		int total = GALLERIO.getJsonArrayCount("home", jsonData[AppDelegate.Instance.nLang-1].text);
 		int ran = Random.Range(0, total);
 		
-		lb_explain.text = GALLERIO.getJsonArrayStr("text", ran).ToString();
+		lb_explain.text = GALLERIO.getJsonArrayStr("text", ran);
 		
 		int total2 = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
 		for(int i=0; i<total2; i++) {
-			int idx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+			int idx = GALLERIO.getJsonArrayInt("idx", i);
 			if(teamcolor == idx) {
-				float r = float.Parse(GALLERIO.getJsonArrayInt("tred", i).ToString());
-				float g = float.Parse(GALLERIO.getJsonArrayInt("tgreen", i).ToString());
-				float b = float.Parse(GALLERIO.getJsonArrayInt("tblue", i).ToString());
+				float r = GALLERIO.getJsonArrayInt("tred", i);
+				float g = GALLERIO.getJsonArrayInt("tgreen", i);
+				float b = GALLERIO.getJsonArrayInt("tblue", i);
 
                 lb_explain.color = new Color(r / 255.0f, g / 255.0f, b / 255.0f);
             }
@@ -65,18 +65,18 @@ public class GameExplainViewInfo : MonoBehaviour {
         }
         int total = GALLERIO.getJsonArrayCount("goal", jsonData[AppDelegate.Instance.nLang - 1].text);
         int ran = Random.Range(0, total);
-        string replace = GALLERIO.getJsonArrayStr("text", ran).ToString();
+        string replace = GALLERIO.getJsonArrayStr("text", ran);
         lb_explain.text = string.Format(replace, strName);
 
         int total2 = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
         for (int i = 0; i < total2; i++)
         {
-            int idx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int idx = GALLERIO.getJsonArrayInt("idx", i);
             if (teamcolor == idx)
             {
-                float r = float.Parse(GALLERIO.getJsonArrayInt("tred", i).ToString());
-                float g = float.Parse(GALLERIO.getJsonArrayInt("tgreen", i).ToString());
-                float b = float.Parse(GALLERIO.getJsonArrayInt("tblue", i).ToString());
+                float r = GALLERIO.getJsonArrayInt("tred", i);
+                float g = GALLERIO.getJsonArrayInt("tgreen", i);
+                float b = GALLERIO.getJsonArrayInt("tblue", i);
 
                 lb_explain.color = new Color(r / 255.0f, g / 255.0f, b / 255.0f);
             }

@@ -35,7 +35,7 @@ public class NewsManager : MonoBehaviour {
         //뉴스 리스트 출력
         for (int i = 0, max = app.arrNewsList.Count; i < max; i++) {
 
-            NewsInfo newsInfo = app.arrNewsList[i] as NewsInfo;
+            NewsInfo newsInfo = app.arrNewsList[i];
 
             GameObject child = NGUITools.AddChild(gameObject, prefab_NewsItem);
             NewsViewInfo newsItem = child.GetComponent<NewsViewInfo>();

@@ -30,7 +30,7 @@ public class NewsRead : MonoBehaviour {
 
         for (int i = 0, max = AppDelegate.Instance.arrNewsList.Count; i < max; i++) {
             
-            info = AppDelegate.Instance.arrNewsList[i] as NewsInfo;
+            info = AppDelegate.Instance.arrNewsList[i];
 
             if (info._idx == _info._idx) {
 
@@ -39,11 +39,11 @@ public class NewsRead : MonoBehaviour {
 
                 // 다음 버튼은 윗쪽 뉴스
                 if (i == 0) {
-                    info = AppDelegate.Instance.arrNewsList[i] as NewsInfo;
+                    info = AppDelegate.Instance.arrNewsList[i];
                 }
 
                 else {
-                    info = AppDelegate.Instance.arrNewsList[i - 1] as NewsInfo;
+                    info = AppDelegate.Instance.arrNewsList[i - 1];
                 }
                 news_item.info_selectNext = info;
 

@@ -62,7 +62,7 @@ public class ResultTermClick : MonoBehaviour {
                 else if(nType == 2) TradeMgr.Instance.nFilterAge = GALLERIO.getJsonArrayInt("idx", i);
                 else if(nType == 3) TradeMgr.Instance.nFilterDay = GALLERIO.getJsonArrayInt("idx", i);
                 else if(nType == 4) TradeMgr.Instance.nFilterPrice = GALLERIO.getJsonArrayInt("idx", i);
-                else if(nType == 5) TradeMgr.Instance.bFilterOrder = GALLERIO.getJsonArrayInt("idx", i)==0?true:false;
+                else if(nType == 5) TradeMgr.Instance.bFilterOrder = GALLERIO.getJsonArrayInt("idx", i)==0;
                 else if(nType == 6) TradeMgr.Instance.nFilterTerms = GALLERIO.getJsonArrayInt("idx", i);
                 break;
             }

@@ -37,27 +37,27 @@ public class ResultViewInfo : MonoBehaviour
 		for(int i=0; i<GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor); i++)
 		{
 			int nColorHidx = info.nHomeColor;
-			int TeamIdx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+			int TeamIdx = GALLERIO.getJsonArrayInt("idx", i);
 			
 			// Home Team Color
 			if(nColorHidx == TeamIdx)
 			{
-				spr_colorH.spriteName = GALLERIO.getJsonArrayStr("img", i).ToString();
-				spr_explainColorH.spriteName = GALLERIO.getJsonArrayStr("img", i).ToString();
+				spr_colorH.spriteName = GALLERIO.getJsonArrayStr("img", i);
+				spr_explainColorH.spriteName = GALLERIO.getJsonArrayStr("img", i);
 				
 				
 				// Set Font Color
-				R = float.Parse(GALLERIO.getJsonArrayInt("tred", i).ToString());
-				G = float.Parse(GALLERIO.getJsonArrayInt("tgreen", i).ToString());
-				B = float.Parse(GALLERIO.getJsonArrayInt("tblue", i).ToString());
+				R = GALLERIO.getJsonArrayInt("tred", i);
+				G = GALLERIO.getJsonArrayInt("tgreen", i);
+				B = GALLERIO.getJsonArrayInt("tblue", i);
 				Color colorT1 = new Color((R/255f), (G/255f), (B/255f));
 				lb_nameH.color = colorT1;
 				
 				
 				// Set BG Color
-				R = float.Parse(GALLERIO.getJsonArrayInt("bred", i).ToString());
-				G = float.Parse(GALLERIO.getJsonArrayInt("bgreen", i).ToString());
-				B = float.Parse(GALLERIO.getJsonArrayInt("bblue", i).ToString());
+				R = GALLERIO.getJsonArrayInt("bred", i);
+				G = GALLERIO.getJsonArrayInt("bgreen", i);
+				B = GALLERIO.getJsonArrayInt("bblue", i);
 				Color colorB1 = new Color((R/255f), (G/255f), (B/255f));
 
 				// Set Match History
@@ -79,21 +79,21 @@ public class ResultViewInfo : MonoBehaviour
 				while(nColorHidx == info.nHomeColor)
 				{
 					int nCount = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
-					nColorHidx = int.Parse(GALLERIO.getJsonArrayInt("idx", Random.Range(0, nCount)).ToString());
+					nColorHidx = GALLERIO.getJsonArrayInt("idx", Random.Range(0, nCount));
 					info.nAwayColor = nColorHidx;
 				}
 			}
 			
 			if(nColorHidx == TeamIdx)
 			{
-				spr_colorA.spriteName = GALLERIO.getJsonArrayStr("img", i).ToString();
-				spr_explainColorA.spriteName = GALLERIO.getJsonArrayStr("img", i).ToString();
+				spr_colorA.spriteName = GALLERIO.getJsonArrayStr("img", i);
+				spr_explainColorA.spriteName = GALLERIO.getJsonArrayStr("img", i);
 				
 				
 				// Set Font Color
-				R = float.Parse(GALLERIO.getJsonArrayInt("tred", i).ToString());
-				G = float.Parse(GALLERIO.getJsonArrayInt("tgreen", i).ToString());
-				B = float.Parse(GALLERIO.getJsonArrayInt("tblue", i).ToString());
+				R = GALLERIO.getJsonArrayInt("tred", i);
+				G = GALLERIO.getJsonArrayInt("tgreen", i);
+				B = GALLERIO.getJsonArrayInt("tblue", i);
 				Color colorT1 = new Color((R/255f), (G/255f), (B/255f));
 				lb_nameA.color = colorT1;
 
@@ -101,9 +101,9 @@ public class ResultViewInfo : MonoBehaviour
 
 				
 				// Set BG Color
-				R = float.Parse(GALLERIO.getJsonArrayInt("bred", i).ToString());
-				G = float.Parse(GALLERIO.getJsonArrayInt("bgreen", i).ToString());
-				B = float.Parse(GALLERIO.getJsonArrayInt("bblue", i).ToString());
+				R = GALLERIO.getJsonArrayInt("bred", i);
+				G = GALLERIO.getJsonArrayInt("bgreen", i);
+				B = GALLERIO.getJsonArrayInt("bblue", i);
 				Color colorB1 = new Color((R/255f), (G/255f), (B/255f));
 								
 				// Set Match History

@@ -45,7 +45,7 @@ public class StatInfo {
 			rate = 50;
 		}
 		
-		add = (int)((float)getAttack() * 0.01 * rate);
+		add = (int)(getAttack() * 0.01 * rate);
 		add += UnityEngine.Random.Range(1, 300);		//보너스 랜덤 설정
 		return add;
 	}
@@ -91,7 +91,7 @@ public class StatInfo {
 	public int getRenewContractMoney(){
 		int nMoney = 0;
 		int nTotalStat = getAttack() + getDefence() + getKeeper();
-		nTotalStat = (int) (float)nTotalStat / 21;
+		nTotalStat = nTotalStat / 21;
 		if( nTotalStat <= 19 ) {
 			nMoney = 1;
 		}

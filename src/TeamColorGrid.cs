@@ -25,11 +25,11 @@ public class TeamColorGrid : MonoBehaviour {
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor); i++) {
 
-            int nTeamColor = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int nTeamColor = GALLERIO.getJsonArrayInt("idx", i);
 
-            fRed = float.Parse(GALLERIO.getJsonArrayInt("bred", i).ToString());
-            fGreen = float.Parse(GALLERIO.getJsonArrayInt("bgreen", i).ToString());
-            fBlue = float.Parse(GALLERIO.getJsonArrayInt("bblue", i).ToString());
+            fRed = GALLERIO.getJsonArrayInt("bred", i);
+            fGreen = GALLERIO.getJsonArrayInt("bgreen", i);
+            fBlue = GALLERIO.getJsonArrayInt("bblue", i);
 
             Color objectColor = new Color(fRed / 255, fGreen / 255, fBlue / 255);
 

@@ -192,11 +192,11 @@ public class Tutorial : MonoBehaviour {
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("tutorial", DataMgr.Instance.strDicTutorial); i++)
         {
-            int nidx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int nidx = GALLERIO.getJsonArrayInt("idx", i);
             if (number == nidx)
             {
-                v.x = float.Parse(GALLERIO.getJsonArrayInt("posx", i).ToString());
-                v.y = float.Parse(GALLERIO.getJsonArrayInt("posy", i).ToString());
+                v.x = GALLERIO.getJsonArrayInt("posx", i);
+                v.y = GALLERIO.getJsonArrayInt("posy", i);
                 return v;
             }
         }
@@ -212,7 +212,7 @@ public class Tutorial : MonoBehaviour {
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("tutorial", DataMgr.Instance.strDicTutorial); i++)
         {
-            int nidx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int nidx = GALLERIO.getJsonArrayInt("idx", i);
             if (number == nidx)
             {
                 result = GALLERIO.getJsonArrayBool("appear", i);
@@ -231,7 +231,7 @@ public class Tutorial : MonoBehaviour {
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("tutorial", DataMgr.Instance.strDicTutorial); i++)
         {
-            int nidx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int nidx = GALLERIO.getJsonArrayInt("idx", i);
             if (number == nidx)
             {
                 result = GALLERIO.getJsonArrayBool("action", i);
@@ -250,7 +250,7 @@ public class Tutorial : MonoBehaviour {
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("tutorial", DataMgr.Instance.strDicTutorial); i++)
         {
-            int nidx = int.Parse(GALLERIO.getJsonArrayInt("idx", i).ToString());
+            int nidx = GALLERIO.getJsonArrayInt("idx", i);
             if (number == nidx)
             {
                 str = GALLERIO.getJsonArrayStr("text", i);

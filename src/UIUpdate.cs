@@ -48,7 +48,7 @@ public class UIUpdate : MonoBehaviour {
         newsExist.cachedGameObject.SetActive(false);
 
         for (int i = 0; i < AppDelegate.Instance.arrNewsList.Count; i++) {
-            NewsInfo info = AppDelegate.Instance.arrNewsList[i] as NewsInfo;
+            NewsInfo info = AppDelegate.Instance.arrNewsList[i];
 
             if (!info._bRead) {
 
