@@ -625,8 +625,7 @@ public class AppDelegate : MonoBehaviour
             info = newsItem.info_selectNext;
             NewsInfo infoNext = arrNewsList[idx1];
 
-            GameObject item1 = infoNext._item;
-            UIButton btn = item1.GetComponentInChildren<UIButton>();
+            UIButton btn = infoNext._item.GetComponentInChildren<UIButton>();
             NewsRead read = btn.GetComponent<NewsRead>();
             read._info = info;
             read.OnClick();
@@ -724,7 +723,6 @@ public class AppDelegate : MonoBehaviour
                 return;
             }
             int price = GALLERIO.getJsonInt("cash", data);
-            int playeridx = GALLERIO.getJsonInt("idx", data);
 
             // The server's "cash" value is charged to the local cash balance for listing the
             // player.
@@ -916,7 +914,6 @@ public class AppDelegate : MonoBehaviour
 
             int price = GALLERIO.getJsonInt("cash",data);
             int money = GALLERIO.getJsonInt("money",data);
-            int playeridx = GALLERIO.getJsonInt("idx", data);
 
             // Both currencies are charged, as the server reports them. For example, money 5000 and
             // cash 0 charge only money.
@@ -1723,8 +1720,6 @@ public class AppDelegate : MonoBehaviour
             // The purchase reply adds gold to money and cash to cash.
             ShopMgr.Instance.selectInfo = null;
 
-            int total_price = GALLERIO.getJsonInt("itemidx", data);
-
             user.nMoney += GALLERIO.getJsonInt("count_gold", data);
             user.nCash += GALLERIO.getJsonInt("count_cash", data);
         }
@@ -1739,7 +1734,6 @@ public class AppDelegate : MonoBehaviour
 				return;
 			}
 			ShopMgr.Instance.selectInfo = null;
-            int total_price = GALLERIO.getJsonInt("itemidx", data);
             int price = GALLERIO.getJsonInt("price", data);
             // The price is taken from cash and the item's gold and cash are then added. For
             // example, cash 500, price 100, count_gold 2000, count_cash 0 ends at cash 400 and

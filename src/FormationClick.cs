@@ -53,8 +53,7 @@ public class FormationClick : MonoBehaviour
 			else
 			{				
 				_spr.spriteName = "stone_choice";
-				FormationDetailViewInfo _info = null;
-				_info = fmgr.child_left.GetComponent<FormationDetailViewInfo>();
+				FormationDetailViewInfo _info = fmgr.child_left.GetComponent<FormationDetailViewInfo>();
 				_info.draw( _item._info );
 			}
 		}
@@ -63,8 +62,7 @@ public class FormationClick : MonoBehaviour
 			fmgr.bSelect = true;
 			_spr.spriteName = "stone_choice";
 			fmgr.selectFormationInfo = _item;
-			FormationDetailViewInfo _info = null;
-			_info = fmgr.child_left.GetComponent<FormationDetailViewInfo>();
+			FormationDetailViewInfo _info = fmgr.child_left.GetComponent<FormationDetailViewInfo>();
 			_info.draw( _item._info );
 		}
 		

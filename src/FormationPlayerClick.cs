@@ -26,8 +26,7 @@ public class FormationPlayerClick : MonoBehaviour
 		_item.draw(true);		
 		
 		// 상세화면 선수 정보 출력
-		FormationDetailViewInfo _detail = null;
-		_detail = fmgr.child_right.GetComponent<FormationDetailViewInfo>();
+		FormationDetailViewInfo _detail = fmgr.child_right.GetComponent<FormationDetailViewInfo>();
 		_detail.draw( _info );
 
 		if( fmgr.selectFormationInfo != null

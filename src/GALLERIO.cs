@@ -41,9 +41,7 @@ public class GALLERIO : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("jparmE", data);
 
-		string url = string.Empty;
-
-		url = "http://game.example/GAME/FOOTBALL/jwps.jsp";
+		string url = "http://game.example/GAME/FOOTBALL/jwps.jsp";
 
 		WWW www = new WWW(url, form);
 		yield return www;

@@ -27,8 +27,6 @@ public class JWNetworkBrg : MonoBehaviour
 	public int getIdentifier(){
 		int result = java.CallStatic<int> ("JniGetIdentifier", 5);
 
-		string resultData = result.ToString ();
-
 		return result;
 	}
 

@@ -26,7 +26,6 @@ public class NewsRead : MonoBehaviour {
 
 
         NewsInfo info = null;
-        NewsInfo info2 = null;
 
         for (int i = 0, max = AppDelegate.Instance.arrNewsList.Count; i < max; i++) {
             
@@ -34,7 +33,6 @@ public class NewsRead : MonoBehaviour {
 
             if (info._idx == _info._idx) {
 
-                info2 = info;
                 news_item.info_select = info;
 
                 // 다음 버튼은 윗쪽 뉴스

@@ -16,14 +16,13 @@ public class SoundManager : MonoBehaviour
 
     void Awake()
     {
-        AudioListener audioListener = gameObject.AddComponent<AudioListener>();
+        gameObject.AddComponent<AudioListener>();
         // Clip names must be unique, because Hashtable.Add throws on a duplicate key. Every loaded
         // asset must be an AudioClip, because clip.name is read.
         object[] clips = Resources.LoadAll("Sound");
         for (int i = 0; i < clips.Length; i++)
         { 
-            AudioSource audioSource = new AudioSource();
-            audioSource = gameObject.AddComponent<AudioSource>();
+            AudioSource audioSource = gameObject.AddComponent<AudioSource>();
             audioSource.clip = clips[i] as AudioClip;
             audioSource.loop = false;
             audioSource.playOnAwake = false;

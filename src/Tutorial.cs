@@ -187,8 +187,7 @@ public class Tutorial : MonoBehaviour {
     /// </summary>
     public Vector3 getTutorialPosition(int number)
     {
-        Vector3 v;
-        v = new Vector3();
+        Vector3 v = new Vector3();
 
         for (int i = 0; i < GALLERIO.getJsonArrayCount("tutorial", DataMgr.Instance.strDicTutorial); i++)
         {

@@ -63,10 +63,6 @@ public class TutorialDepth : MonoBehaviour {
                         // so it sits on the widget's origin. It is left there after the step ends.
                         Tutorial.Instance.spr_hand.transform.parent = gameObject.GetComponent<UIWidget>().transform.parent;
 
-                        Vector3 v = new Vector3(gameObject.GetComponent<UIWidget>().transform.localPosition.x, 
-                            gameObject.GetComponent<UIWidget>().transform.localPosition.y, 
-                            gameObject.GetComponent<UIWidget>().transform.localPosition.z);
-
                         Tutorial.Instance.spr_hand.transform.localPosition = gameObject.GetComponent<UIWidget>().transform.localPosition;
                     }
                 }
