@@ -92,24 +92,24 @@ public class AbilityCompareViewInfo : MonoBehaviour {
 		int nCompareGK = 0;
 		
 		for (int i = 0; i < len; i++) {
-            PlayerInfo pInfo2 = fmgr.arrPlayerTempList[i];
-			if(pInfo2._formation != Formation.FOR_NONE) {	// 0 is reserved
+            PlayerInfo pInfo = fmgr.arrPlayerTempList[i];
+			if(pInfo._formation != Formation.FOR_NONE) {	// 0 is reserved
 
-                if(pInfo2._formation == 1) {	// GK
-					if(formationidx == pInfo2._formation) {
+                if(pInfo._formation == 1) {	// GK
+					if(formationidx == pInfo._formation) {
 						nCompareGK = _selinfo._stat.getGK();
 					} else {
-						nCompareGK = pInfo2._stat.getGK();
+						nCompareGK = pInfo._stat.getGK();
 					}
 				} else {
-					if(formationidx == pInfo2._formation) {
+					if(formationidx == pInfo._formation) {
 						nCompareFW += _selinfo._stat.getFW();
 						nCompareMF += _selinfo._stat.getMF();
 						nCompareDF += _selinfo._stat.getDF();
 					} else {
-						nCompareFW += pInfo2._stat.getFW();
-						nCompareMF += pInfo2._stat.getMF();
-						nCompareDF += pInfo2._stat.getDF();
+						nCompareFW += pInfo._stat.getFW();
+						nCompareMF += pInfo._stat.getMF();
+						nCompareDF += pInfo._stat.getDF();
 					}
 				}
 			}

@@ -607,23 +607,23 @@ public class AppDelegate : MonoBehaviour
             NewsViewInfo viewInfo = info._item.GetComponentInChildren<NewsViewInfo>();
             viewInfo.draw(NewsViewInfo.READ_TRUE);
 
-            // Finds the neighbour to open next. For selection index 3, idx1 becomes 2. For index 0
-            // it is first raised to 1 and then lowered back to 0, so the first entry opens itself.
-            // A selected entry missing from the list gives -1, then -2, and the lookup below
-            // throws.
-            int idx1 = arrNewsList.IndexOf(info);
+            // Finds the neighbour to open next. For selection index 3, idxNext becomes 2. For index
+            // 0 it is first raised to 1 and then lowered back to 0, so the first entry opens
+            // itself. A selected entry missing from the list gives -1, then -2, and the lookup
+            // below throws.
+            int idxNext = arrNewsList.IndexOf(info);
 
-            if (idx1 == 0)
+            if (idxNext == 0)
             {
-                idx1 = 1;
+                idxNext = 1;
             }
 
-            idx1--;
+            idxNext--;
 
-            // The button of entry idx1 is clicked in code, but it is given info_selectNext rather
-            // than that entry's own data.
+            // The button of entry idxNext is clicked in code, but it is given info_selectNext
+            // rather than that entry's own data.
             info = newsItem.info_selectNext;
-            NewsInfo infoNext = arrNewsList[idx1];
+            NewsInfo infoNext = arrNewsList[idxNext];
 
             UIButton btn = infoNext._item.GetComponentInChildren<UIButton>();
             NewsRead read = btn.GetComponent<NewsRead>();
@@ -633,7 +633,7 @@ public class AppDelegate : MonoBehaviour
             // When the next entry is not the first, the list panel moves down 60 units and its
             // clip range moves up 60. Together these keep the visible window in place relative to
             // the list.
-            if (idx1 != 0)
+            if (idxNext != 0)
             {
                 GameObject goListPanel = GameObject.Find("Panel_news_list");
                 Vector3 v = goListPanel.transform.localPosition;

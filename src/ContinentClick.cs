@@ -27,12 +27,12 @@ public class ContinentClick : MonoBehaviour {
 		}
 
 		// 현재 버튼 활성화
-		UILabel label2 = btn[nType-1].GetComponentInChildren<UILabel>();
-		label2.color = new Color(1.0f, 1.0f, 1.0f);
-		label2.effectColor = new Color(0.34509803f, 0.8666666f, 1.0f);
+		UILabel labelOn = btn[nType-1].GetComponentInChildren<UILabel>();
+		labelOn.color = new Color(1.0f, 1.0f, 1.0f);
+		labelOn.effectColor = new Color(0.34509803f, 0.8666666f, 1.0f);
 		
-		UISprite spr2 = btn[nType-1].GetComponentInChildren<UISprite>();
-		spr2.spriteName = "btn_scout_on";
+		UISprite sprOn = btn[nType-1].GetComponentInChildren<UISprite>();
+		sprOn.spriteName = "btn_scout_on";
 		btn[nType-1].normalSprite = "btn_scout_on";
 		sprRight[nType-1].spriteName = "scout_on";
 		sprRight[nType-1].MakePixelPerfect();

@@ -38,8 +38,8 @@ public class GameExplainViewInfo : MonoBehaviour {
 		
 		lb_explain.text = GALLERIO.getJsonArrayStr("text", ran);
 		
-		int total2 = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
-		for(int i=0; i<total2; i++) {
+		int colorCount = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
+		for(int i=0; i<colorCount; i++) {
 			int idx = GALLERIO.getJsonArrayInt("idx", i);
 			if(teamcolor == idx) {
 				float r = GALLERIO.getJsonArrayInt("tred", i);
@@ -68,8 +68,8 @@ public class GameExplainViewInfo : MonoBehaviour {
         string replace = GALLERIO.getJsonArrayStr("text", ran);
         lb_explain.text = string.Format(replace, strName);
 
-        int total2 = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
-        for (int i = 0; i < total2; i++)
+        int colorCount = GALLERIO.getJsonArrayCount("team_color", DataMgr.Instance.strDicTeamColor);
+        for (int i = 0; i < colorCount; i++)
         {
             int idx = GALLERIO.getJsonArrayInt("idx", i);
             if (teamcolor == idx)

@@ -59,29 +59,25 @@ public class MatchResultInfo
 	{
 		GAME_MODE = nMatchWay;
 		
-		AppDelegate du = AppDelegate.Instance;
+		AppDelegate app = AppDelegate.Instance;
 		int nResultHGoal = 0, nResultAGoal = 0;
 		
 		bool home = true;
 		bool away = false;
 		
-		int total = 0;
+		int total_home = (getTotalAttack(home)-getTotalDefence(away)-getTotalKeeper(away));
+		int total_away = (getTotalAttack(away)-getTotalDefence(home)-getTotalKeeper(home));
 		
-		int total_home = 0;
-		
-		total = (getTotalAttack(home)-getTotalDefence(away)-getTotalKeeper(away));
-		total_home = (getTotalAttack(away)-getTotalDefence(home)-getTotalKeeper(home));
-		
-		total = (int)(total * 1.15);
+		total_home = (int)(total_home * 1.15);
 		
 		for(int i=0; i<18; i++)
 		{
-			if(goalInCheck(total))
+			if(goalInCheck(total_home))
 			{
 				nResultHGoal++;
 			}
 			
-			if(goalInCheck(total_home))
+			if(goalInCheck(total_away))
 			{
 				nResultAGoal++;
 			}
@@ -114,68 +110,68 @@ public class MatchResultInfo
 		
 		if(GAME_MODE==1)
 		{
-			du.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT);
-			du.addJson("gameidx", nGameIdx);
-			du.addJson("home", nHomeNum);
-			du.addJson("away", nAwayNum);
-			du.addJson("homeidx", nHomeidx);
-			du.addJson("awayidx", nAwayidx);
-			du.addJson("hgoal", nResultHGoal);
-			du.addJson("agoal", nResultAGoal);
+			app.defaultJsonHeader(Def.CMD_MY_MATCH_RESULT);
+			app.addJson("gameidx", nGameIdx);
+			app.addJson("home", nHomeNum);
+			app.addJson("away", nAwayNum);
+			app.addJson("homeidx", nHomeidx);
+			app.addJson("awayidx", nAwayidx);
+			app.addJson("hgoal", nResultHGoal);
+			app.addJson("agoal", nResultAGoal);
 		}
 		else if(GAME_MODE==2)
 		{
-			du.defaultJsonHeader(Def.CMD_OTHER_MATCH_RESULT);
-			du.addJson("gameidx", nGameIdx);
-			du.addJson("home", nHomeidx);
-			du.addJson("away", nAwayidx);
-			du.addJson("hgoal", nResultHGoal);
-			du.addJson("agoal", nResultAGoal);
+			app.defaultJsonHeader(Def.CMD_OTHER_MATCH_RESULT);
+			app.addJson("gameidx", nGameIdx);
+			app.addJson("home", nHomeidx);
+			app.addJson("away", nAwayidx);
+			app.addJson("hgoal", nResultHGoal);
+			app.addJson("agoal", nResultAGoal);
 		}
 		else if(GAME_MODE==3)
 		{
-			du.defaultJsonHeader(Def.CMD_VS_RESULT);
-			du.addJson("homeidx", nHomeidx);
-			du.addJson("awayidx", nAwayidx);
-			du.addJson("hgoal", nResultHGoal);
-			du.addJson("agoal", nResultAGoal);
+			app.defaultJsonHeader(Def.CMD_VS_RESULT);
+			app.addJson("homeidx", nHomeidx);
+			app.addJson("awayidx", nAwayidx);
+			app.addJson("hgoal", nResultHGoal);
+			app.addJson("agoal", nResultAGoal);
 		}
 			
 		setGoalRecord(true, nResultHGoal);
 		for(int i=0; i<listGoal.Count; i++)
 		{
-			du.addJson("hgoalidx"+(i+1), listGoal[i]);
+			app.addJson("hgoalidx"+(i+1), listGoal[i]);
 		}
 		
 		setASRecord(true, nResultHGoal);
 		for(int i=0; i<listAS.Count; i++)
 		{
-			du.addJson("hasidx"+(i+1), listAS[i]);
+			app.addJson("hasidx"+(i+1), listAS[i]);
 		}
 		
 		setGoalRecord(false, nResultAGoal);
 		for(int i=0; i<listGoal.Count; i++)
 		{
-			du.addJson("agoalidx"+(i+1), listGoal[i]);
+			app.addJson("agoalidx"+(i+1), listGoal[i]);
 		}
 		
 		setASRecord(false, nResultAGoal);
 		for(int i=0; i<listAS.Count; i++)
 		{
-			du.addJson("aasidx"+(i+1), listAS[i]);
+			app.addJson("aasidx"+(i+1), listAS[i]);
 		}
 		
 		if(GAME_MODE==1)
 		{
-			du.send(Def.CMD_MY_MATCH_RESULT, null, true);
+			app.send(Def.CMD_MY_MATCH_RESULT, null, true);
 		}
 		else if(GAME_MODE==2)
 		{
-			du.send(Def.CMD_OTHER_MATCH_RESULT, null, true);
+			app.send(Def.CMD_OTHER_MATCH_RESULT, null, true);
 		}
 		else if(GAME_MODE==3)
 		{
-			du.send(Def.CMD_VS_RESULT, null, true);
+			app.send(Def.CMD_VS_RESULT, null, true);
 			listGoal = new List<int>(listVsGoal);
 			listGoal_away = new List<int>(listVsGoal_away);
 		}

@@ -50,23 +50,23 @@ public class ResultViewInfo : MonoBehaviour
 				R = GALLERIO.getJsonArrayInt("tred", i);
 				G = GALLERIO.getJsonArrayInt("tgreen", i);
 				B = GALLERIO.getJsonArrayInt("tblue", i);
-				Color colorT1 = new Color((R/255f), (G/255f), (B/255f));
-				lb_nameH.color = colorT1;
+				Color colorText = new Color((R/255f), (G/255f), (B/255f));
+				lb_nameH.color = colorText;
 				
 				
 				// Set BG Color
 				R = GALLERIO.getJsonArrayInt("bred", i);
 				G = GALLERIO.getJsonArrayInt("bgreen", i);
 				B = GALLERIO.getJsonArrayInt("bblue", i);
-				Color colorB1 = new Color((R/255f), (G/255f), (B/255f));
+				Color colorBG = new Color((R/255f), (G/255f), (B/255f));
 
 				// Set Match History
 				for(int j=0; j<7; j++)
 				{
 					record = child_record[j].GetComponent<MatchRecordViewInfo>();
 					
-					record.spr_foreground.color = colorB1;
-					record.lb_1.color = colorT1;
+					record.spr_foreground.color = colorBG;
+					record.lb_1.color = colorText;
 				}
 			}	
 			
@@ -94,8 +94,8 @@ public class ResultViewInfo : MonoBehaviour
 				R = GALLERIO.getJsonArrayInt("tred", i);
 				G = GALLERIO.getJsonArrayInt("tgreen", i);
 				B = GALLERIO.getJsonArrayInt("tblue", i);
-				Color colorT1 = new Color((R/255f), (G/255f), (B/255f));
-				lb_nameA.color = colorT1;
+				Color colorText = new Color((R/255f), (G/255f), (B/255f));
+				lb_nameA.color = colorText;
 
 				
 
@@ -104,14 +104,14 @@ public class ResultViewInfo : MonoBehaviour
 				R = GALLERIO.getJsonArrayInt("bred", i);
 				G = GALLERIO.getJsonArrayInt("bgreen", i);
 				B = GALLERIO.getJsonArrayInt("bblue", i);
-				Color colorB1 = new Color((R/255f), (G/255f), (B/255f));
+				Color colorBG = new Color((R/255f), (G/255f), (B/255f));
 								
 				// Set Match History
 				for(int j=0; j<7; j++)
 				{
 					record = child_record[j].GetComponent<MatchRecordViewInfo>();	
-					record.spr_background.color = colorB1;
-					record.lb_2.color = colorT1;
+					record.spr_background.color = colorBG;
+					record.lb_2.color = colorText;
 				}
 				
 			}

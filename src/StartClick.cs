@@ -125,10 +125,10 @@ public class StartClick : MonoBehaviour {
 					recordH.nH_goal++;
 					int player_idx = matchResultInfo.listGoal[recordH.nH_goal-1];
 					for(int j=0; j<matchResultInfo.arrHomeList.Count; j++) {
-						PlayerInfo info2 = matchResultInfo.arrHomeList[j];
-						if(info2._idx == player_idx) {
-							explain.drawGoal(true, info2._name, matchResultInfo.nHomeColor);
-							drawGoalLabel(true, recordH.nH_goal, info2._name, time);
+						PlayerInfo player = matchResultInfo.arrHomeList[j];
+						if(player._idx == player_idx) {
+							explain.drawGoal(true, player._name, matchResultInfo.nHomeColor);
+							drawGoalLabel(true, recordH.nH_goal, player._name, time);
 							bGoal = true;
 
                             for (int k = 0; k < ball_owner.Count; k++)
@@ -162,11 +162,11 @@ public class StartClick : MonoBehaviour {
 					recordA.nH_goal++;
 					int player_idx = matchResultInfo.listGoal_away[recordA.nH_goal-1];
 					for(int j=0; j<matchResultInfo.arrAwayList.Count; j++) {
-						PlayerInfo info2 = matchResultInfo.arrAwayList[j];
-						if(info2._idx == player_idx) {
-							explain.drawGoal(false, info2._name, matchResultInfo.nAwayColor);
+						PlayerInfo player = matchResultInfo.arrAwayList[j];
+						if(player._idx == player_idx) {
+							explain.drawGoal(false, player._name, matchResultInfo.nAwayColor);
 							bGoal = true;
-							drawGoalLabel(false, recordA.nH_goal, info2._name, time);
+							drawGoalLabel(false, recordA.nH_goal, player._name, time);
 
                             for (int k = 0; k < ball_owner.Count; k++)
                             {
@@ -267,13 +267,13 @@ public class StartClick : MonoBehaviour {
 		bExplain	= false;
 		explain.lb_explain.text = AppDelegate.Instance.localStr("경기가 종료됩니다.");
 
-        MatchResultViewInfo view1 = mgr.child_start.GetComponent<MatchResultViewInfo>();
-		MatchResultViewInfo view2 = mgr.child_end.GetComponent<MatchResultViewInfo>();
-		view2.lb_h_name.text	= view1.lb_h_name.text;
-		view2.lb_h_rank.text	= view1.lb_h_rank.text;
-		view2.lb_a_name.text	= view1.lb_a_name.text;
-		view2.lb_a_rank.text	= view1.lb_a_rank.text;
-		view2.lb_vs.text = matchResultInfo.listGoal.Count + ":" + matchResultInfo.listGoal_away.Count;
+        MatchResultViewInfo startView = mgr.child_start.GetComponent<MatchResultViewInfo>();
+		MatchResultViewInfo endView = mgr.child_end.GetComponent<MatchResultViewInfo>();
+		endView.lb_h_name.text	= startView.lb_h_name.text;
+		endView.lb_h_rank.text	= startView.lb_h_rank.text;
+		endView.lb_a_name.text	= startView.lb_a_name.text;
+		endView.lb_a_rank.text	= startView.lb_a_rank.text;
+		endView.lb_vs.text = matchResultInfo.listGoal.Count + ":" + matchResultInfo.listGoal_away.Count;
 
         mgr.child_end.SetActive(true);
     }

@@ -9,20 +9,20 @@ public class VsInfoMgr : MonoBehaviour {
 
 	private void OnEnable()
 	{
-		AppDelegate delegate2 = AppDelegate.Instance;
+		AppDelegate app = AppDelegate.Instance;
 		
-		delegate2.defaultJsonHeader(Def.CMD_VS_RANK);
-		delegate2.send(Def.CMD_VS_RANK, showUI, true);
+		app.defaultJsonHeader(Def.CMD_VS_RANK);
+		app.send(Def.CMD_VS_RANK, showUI, true);
 	}
 
 	void showUI()
 	{
-		AppDelegate delegate2 = AppDelegate.Instance;
+		AppDelegate app = AppDelegate.Instance;
 
-		int len	= delegate2.arrRankList.Count;
+		int len	= app.arrRankList.Count;
 		for(int i=0;i<len;i++)
 		{
-			RankInfo info = delegate2.arrRankList[i];
+			RankInfo info = app.arrRankList[i];
 			
 			GameObject item = NGUITools.AddChild(table, prefab_RankInfoItem);
             VsRankViewInfo viewInfo = item.GetComponent<VsRankViewInfo>();
